@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using EadProject.Models;
+
+namespace EadProject.Controllers
+{
+    public class AdminController : Controller
+    {
+        IAdminRepository repo;
+        Database1Entities2 db = new Database1Entities2();
+        public AdminController(IAdminRepository product)
+        {
+            this.repo = product;
+        }
+        public ActionResult AdminIndex(String msg)
+        {
+            List<Product> list = repo.getAllProducts();
+            ViewBag.productList = list;
+
+            return View();
+        }
+
+        public ActionResult Verification(Customer customer)
+        {
+            string name = Request["AdminName"];
+            string pass = Request["password"];
+            
+ 
+            if (name == "albevio" && pass == "<admin-password>")
+            {
+
+                return RedirectToAction("AdminIndex");
+            }
+            else
+            {
+                string msg = "INVALID NAME OR PASSWORD!!!   ";
+                return RedirectToAction("Login", "Home", new { msg = msg });
+            }
+        }
+        public ActionResult SignOut()
+        {
+            return RedirectToAction("../Home/Index");
+        }
+        public ActionResult AddProduct()
+        {
+            return View();
+        }
+        public ActionResult DeleteProduct(string msg)
+        {
+            ViewBag.message = msg;
+            return View();
+        }
+        public ActionResult UpdateProduct(string msg)
+        {
+            ViewBag.name = msg;
+            return View();
+        }
+        public ActionResult Update(string msg)
+        {
+            ViewBag.message = msg;
+
+            return View();
+        }
+        [HttpPost]
+        public ActionResult Add(Product product)
+        {
+            //saving file to images folder
+            HttpPostedFileBase photo = Request.Files[0];
+            photo.SaveAs(Server.MapPath("~/Content/Images/" + photo.FileName));
+
+            //Saving the path in database
+            product.Path = "~/Content/Images/" + photo.FileName;
+
+            // saving product in database
+            repo.SaveProduct(product);
+            return RedirectToAction("AdminIndex");
+        }
+        public ActionResult Delete(Product p)
+        {
+            string message;
+
+                if (repo.Delete(p))
+                {
+
+                    return RedirectToAction("AdminIndex");
+                }
+                else
+                {
+                    message = "Product does not exist";
+                    return RedirectToAction("DeleteProduct", "Admin", new { msg=message});
+                }
+
+
+        }
+
+        public ActionResult Upd(Product p)
+        {
+            string message;
+            if (repo.UPDsearch(p))
+            {
+                // successful search
+
+                message = p.ProductName; 
+                return RedirectToAction("UpdateProduct", "Admin",new { msg=message });
+            }
+            else
+            {
+                message = "Product does not exist";
+                return RedirectToAction("Update", "Admin", new { msg = message });
+            }
+
+        }
+
+
+
+        public ActionResult updateItem(Product p)
+        {
+
+            //saving file to images folder
+            HttpPostedFileBase photo = Request.Files[0];
+            photo.SaveAs(Server.MapPath("~/Content/Images/" + photo.FileName));
+
+            //Saving the path in database
+            p.Path = "~/Content/Images/" + photo.FileName;
+
+            // updating Product Deatails in Database
+            repo.UpdateProduct(p);
+            return RedirectToAction("AdminIndex");
+        }
+
+        public JsonResult CheckProductName()
+        {
+            string productName = Request["ProductName"];
+            Product product2 = db.Products.Where(x => x.ProductName == productName).FirstOrDefault();
+            if (product2 == null)
+                return Json(false, JsonRequestBehavior.AllowGet);
+            else
+                return Json(true, JsonRequestBehavior.AllowGet);
+        }
+
+        public ActionResult AllOrders()
+        {
+            List<Order> list = repo.getAllOrders();
+            ViewBag.OrderList = list;
+            return View();
+        }
+
+       
+        public ActionResult DeliverProduct(int id)
+        {
+            repo.deliverProduct(id);
+            return RedirectToAction("AllOrders");
+        }
+
+
+    }
+}

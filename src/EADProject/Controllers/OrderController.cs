@@ -1,0 +1,198 @@
+using EadProject.Models;
+using System;
+using System.Collections.Generic;
+using System.Web;
+using System.Web.Mvc;
+
+namespace EadProject.Controllers
+{
+    /// <summary>
+    /// The cart lives in session state as separate lists for clothes, shoes and accessories, plus
+    /// the order lines built at checkout.
+    /// </summary>
+    public class OrderController : Controller
+    {
+        //GET: Order
+
+        private List<Clohte> list
+        {
+            get { return CartList<Clohte>("cartClothes"); }
+            set { Session["cartClothes"] = value; }
+        }
+        private List<Sho> list1
+        {
+            get { return CartList<Sho>("cartShoes"); }
+            set { Session["cartShoes"] = value; }
+        }
+        private List<Accessory> list2
+        {
+            get { return CartList<Accessory>("cartAccessories"); }
+            set { Session["cartAccessories"] = value; }
+        }
+        private List<OrderDetail> listw
+        {
+            get { return CartList<OrderDetail>("cartOrderDetails"); }
+            set { Session["cartOrderDetails"] = value; }
+        }
+
+        /// <summary>
+        /// Lazily creates and stores an empty list, so the cart properties never return null, even
+        /// in a fresh session.
+        /// </summary>
+        private List<T> CartList<T>(string key)
+        {
+            var items = Session[key] as List<T>;
+            if (items == null)
+            {
+                items = new List<T>();
+                Session[key] = items;
+            }
+            return items;
+        }
+
+        Iointerface interf;
+        Imyinterface imyintrfce;
+        serviceEntities2 ctx = new serviceEntities2();
+        /// <summary>
+        /// Ninject supplies both repositories; ctx is a separate context used only for product
+        /// lookups.
+        /// </summary>
+        public OrderController(Iointerface o , Imyinterface m)
+        {
+            interf = o;
+            imyintrfce = m;
+        }
+        public ActionResult Logout()
+        {
+            // Clearing xyz logs the user out; GenBill then falls back to the default user id.
+            this.Session["xyz"] = null;
+
+            // Each cart list is replaced, so no items carry over to the next shopper in this
+            // session.
+            list = new List<Clohte>(); list1 = new List<Sho>(); list2 = new List<Accessory>(); listw = new List<OrderDetail>();
+            return Redirect("/Home/Index");
+        }
+
+        public ActionResult AddtoCartC()
+        {
+            // A missing or non-numeric pid throws; Find returns null for an unknown id, which then
+            // throws on detail.Name.
+            int ss = Convert.ToInt32(Request["pid"].ToString());
+            var detail = ctx.Clohtes.Find(ss);
+
+            // Only Name and Price are copied into a detached object, so the session holds no
+            // entity tied to ctx.
+            Clohte product = new Clohte();
+            product.Name = detail.Name;
+            product.Price = detail.Price;
+            
+
+
+            list.Add(product);
+            return Redirect("/Clothing/Clothing");
+        }
+        public ActionResult AddtoCartS()
+        {
+            int ss = Convert.ToInt32(Request["pid"].ToString());
+            var detail = ctx.Shoes.Find(ss);
+
+            Sho product = new Sho();
+            product.Name = detail.Name;
+            product.Price = detail.Price;
+
+            list1.Add(product);
+            Session["abc"] = "abc;"+product.Name;
+            return Redirect("/MenShoes/MenShoes");
+        }
+        public ActionResult AddtoCartA()
+        {
+            int ss = Convert.ToInt32(Request["pid"].ToString());
+            var detail = ctx.Accessories.Find(ss);
+
+            Accessory product = new Accessory();
+            product.Name = detail.Name;
+            product.Price = detail.Price;
+           
+
+            list2.Add(product);
+            Session["abc"] = "abc;" + product.Name;
+
+            return Redirect("/MenAccessories/MenAccessories");
+        }
+
+        /// <summary>
+        /// Appends to the lines already in the session list, so each visit to checkout adds the
+        /// cart items again.
+        /// </summary>
+        public ActionResult CheckOut()
+        {
+            foreach (var item in list)
+            {
+                OrderDetail op = new OrderDetail();
+                op.Name = item.Name;
+                op.Price = item.Price;               
+                listw.Add(op);
+            }
+            foreach (var item in list1)
+            {
+                OrderDetail op = new OrderDetail();
+                op.Name = item.Name;
+                op.Price = item.Price;               
+                listw.Add(op);
+            }
+            foreach (var item in list2)
+            {
+                OrderDetail op = new OrderDetail();
+                op.Price = item.Price;
+                op.Name = item.Name;
+                
+                listw.Add(op);
+            }
+
+            return View(listw);
+        }
+
+        /// <summary>
+        /// Totals the checkout lines into one order row; Name becomes a comma-joined list, e.g.
+        /// "Shirt,Belt,".
+        /// </summary>
+        public ActionResult GenBill()
+        {
+            int price = 0;
+            User us = new User();
+            OrderDetail con = new OrderDetail();
+            foreach (OrderDetail item in listw)
+            {
+                // Price is stored as a string; a non-numeric value makes Convert.ToInt32 throw.
+                // Example: "1200" and "800" give 2000.
+                price += Convert.ToInt32(item.Price);
+                con.Name = con.Name + item.Name+",";
+            }
+            con.Price = price.ToString();
+
+            DateTime myDateTime = DateTime.Today;
+            // Today's date at midnight, formatted with the server culture.
+            con.Date = myDateTime.ToString();
+            if(Session["xyz"] == null)
+            {
+                // A guest order is saved under user id 2.
+                con.UserId = 2;
+
+            }
+            else
+            {
+                // Session xyz must hold a boxed int, or this cast throws.
+                con.UserId = (int)Session["xyz"];
+            }
+
+            // The order is saved before the view is returned, and the cart is not cleared
+            // afterwards.
+            interf.SaveOrder(con);
+            ViewBag.sum = price;
+            return View(price);
+        }
+
+               
+
+    }
+}

@@ -1,0 +1,44 @@
+using EADProject.Models;
+using System;
+using System.Web;
+using System.Web.Mvc;
+using Ninject;
+using System.IO;
+
+namespace EADProject.Controllers
+{
+    public class ProductController : Controller
+    {
+        // GET: /Product/
+        private IUserRepository repo;
+        private Database1Entities2 c = new Database1Entities2();
+
+        public ActionResult addProduct()
+        {
+            return View();
+        }
+        public ActionResult addP(HttpPostedFileBase file)
+        {
+            if (file != null)
+            {
+                string filename = System.IO.Path.GetFileName(file.FileName);
+                string destination = Server.MapPath("~/images/" + filename);
+                file.SaveAs(destination);
+
+                product p = new product();
+                string catLocal = Request["catogary"];
+                string descLocal = Request["discription"];
+                int priceLocal = int.Parse(Request["price"]);
+                p.price = priceLocal;
+                p.discription = descLocal;
+                p.catogary = catLocal;
+                p.path = "Images/" + filename;
+                if (ModelState.IsValid)
+                {
+                    repo.SaveProduct(p);
+                }
+            }
+            return Redirect("/admin/Index");
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System.Web;
+using System.Web.Mvc;
+using EadProject.Models;
+namespace EadProject.Controllers
+{
+    public class SigninController : Controller
+    {
+        Imyinterface interfac;
+        public SigninController(Imyinterface o) {
+
+            interfac = o;
+        }
+        // GET: Signin
+        public ActionResult SignIn()
+        {
+            return View();
+        }
+        [HttpPost]
+        public ActionResult getSignin(User u) {
+            if (u.username == "Admin" && u.password == "admin")
+            {
+                return Redirect("/Product/Menu");
+            }
+            else
+            {
+                int c = interfac.CheckUser(u);
+                if (c == 1)
+                {
+                    User m = interfac.getUser(u);
+                    Session["xyz"] = m.Id;
+
+                    return Redirect("/Home/Home1");
+                }
+                else
+                {
+                    return View("Signerror", 1);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Web;
+
+namespace EADProject.Models
+{
+    public class DishProductRepository
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+using System.Web;
+
+namespace EADProject.Models
+{
+    public interface ICustomerRepository
+    {
+        void signup_func(Customer c);
+        List<Customer> customerlist();
+        List<Admin> adminlist();
+        void emptycart(int id);
+    }
+}

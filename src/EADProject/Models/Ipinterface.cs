@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using System.Web;
+
+namespace EadProject.Models
+{
+    public interface Ipinterface
+    {
+        List<Clohte> ShowClothe();
+        List<Sho> ShowShoe();
+        List<Accessory> ShowAccessory();
+        void AddClothe(Clohte c);
+        void AddShoes(Sho c);
+        void AddAccessories(Accessory c);
+        void DeleteClothe(string name);
+        void DeleteShoe(string shoe);
+        void DeleteAccessory(string acc);
+    }
+}
