@@ -5,16 +5,12 @@ using System.Data.Entity;
 using System.Web;
 using System.Web.Mvc;
 
-namespace All_About_The_Movies.Controllers
+namespace EADProject.Controllers
 {
-    public class HomeController : Controller
+    public partial class HomeController : Controller
     {
         private ninjection o;
         private int id = 1;
-        public HomeController(ninjection obj)
-        {
-            o = obj;
-        }
         public JsonResult checkEmail()
         {
             String email = Request["email"];
@@ -24,10 +20,6 @@ namespace All_About_The_Movies.Controllers
                 return Json(false, JsonRequestBehavior.AllowGet);
             }
             return Json(true, JsonRequestBehavior.AllowGet);
-        }
-        public ActionResult Index()
-        {
-            return View();
         }
         [HttpPost]
         public ActionResult Movie()
@@ -80,7 +72,7 @@ namespace All_About_The_Movies.Controllers
                 }
 
             }
-            return View("index");
+            return View("Index");
 
         }
 

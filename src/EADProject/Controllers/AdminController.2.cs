@@ -5,16 +5,12 @@ using System.Web;
 using System.Web.Mvc;
 using EadProject.Models;
 
-namespace EadProject.Controllers
+namespace EADProject.Controllers
 {
-    public class AdminController : Controller
+    public partial class AdminController : Controller
     {
         IAdminRepository repo;
         Database1Entities2 db = new Database1Entities2();
-        public AdminController(IAdminRepository product)
-        {
-            this.repo = product;
-        }
         public ActionResult AdminIndex(String msg)
         {
             List<Product> list = repo.getAllProducts();

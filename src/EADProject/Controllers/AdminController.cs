@@ -8,17 +8,28 @@ using System.Web.Mvc;
 
 namespace EADProject.Controllers
 {
-    public class AdminController : Controller
+    public partial class AdminController : Controller
     {
         private IprAdmin ipr;
-        public AdminController(IprAdmin obj)
+        public AdminController(IprAdmin obj, EadProject.Models.IAdminRepository product)
         {
             ipr = obj;
+            repo = product;
         }
         // GET: Admin
         public ActionResult DashboardView()
         {
             return View();
+        }
+
+        public ActionResult view_all_dishes()
+        {
+            return View(new Database1Entities().DishProducts.ToList());
+        }
+
+        public ActionResult Index()
+        {
+            return View(new Database1Entities2().products.ToList());
         }
 
         public ActionResult TableView()

@@ -5,17 +5,13 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 
-namespace EadProject.Controllers
+namespace EADProject.Controllers
 {
     /// <summary>
     /// Mostly static pages; Cloth, Shoes and Accessories each load a full table for their view.
     /// </summary>
-    public class HomeController : Controller
+    public partial class HomeController : Controller
     {
-        public ActionResult Index()
-        {
-            return View();
-        }
         public ActionResult Cloth()
         {
             serviceEntities2 se = new serviceEntities2();

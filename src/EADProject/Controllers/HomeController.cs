@@ -1,20 +1,27 @@
+using System.Linq;
 using System.Web.Mvc;
 using EADProject.Models;
 using EADProject.Models.Home;
 
 namespace EADProject.Controllers
 {
-    public class HomeController : Controller
+    public partial class HomeController : Controller
     {
         private IprHome ipr;
 
-        public HomeController(IprHome obj)
+        public HomeController(IprHome obj, ninjection movies)
         {
             ipr = obj;
+            o = movies;
         }
         public ActionResult Index()
         {
             return View();
+        }
+
+        public ActionResult ViewAllDishes()
+        {
+            return View(new Database1Entities().DishProducts.ToList());
         }
 
         [HttpGet]

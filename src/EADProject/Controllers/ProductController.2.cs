@@ -5,24 +5,20 @@ using System.Web.Mvc;
 using Ninject;
 using System.IO;
 
-namespace EADProject.Controllers
+namespace EadProject.Controllers
 {
-    public class ProductController : Controller
+    public partial class ProductController : Controller
     {
         // GET: /Product/
         private IUserRepository repo;
         private Database1Entities2 c = new Database1Entities2();
 
-        public ActionResult addProduct()
-        {
-            return View();
-        }
         public ActionResult addP(HttpPostedFileBase file)
         {
             if (file != null)
             {
                 string filename = System.IO.Path.GetFileName(file.FileName);
-                string destination = Server.MapPath("~/images/" + filename);
+                string destination = Server.MapPath("~/Images/" + filename);
                 file.SaveAs(destination);
 
                 product p = new product();
@@ -38,7 +34,7 @@ namespace EADProject.Controllers
                     repo.SaveProduct(p);
                 }
             }
-            return Redirect("/admin/Index");
+            return Redirect("/Admin/Index");
         }
     }
 }

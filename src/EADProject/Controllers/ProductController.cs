@@ -8,12 +8,13 @@ using System.Web.Mvc;
 
 namespace EadProject.Controllers
 {
-    public class ProductController : Controller
+    public partial class ProductController : Controller
     {
         private Ipinterface interfac;
-        public ProductController(Ipinterface o)
+        public ProductController(Ipinterface o, EADProject.Models.IUserRepository r)
         {
             interfac = o;
+            repo = r;
         }
         public ActionResult AddProduct()
         {
@@ -61,7 +62,7 @@ namespace EadProject.Controllers
         {
             for (int i = 0; i < Request.Files.Count;i++) {
                 var file = Request.Files[i];
-                file.SaveAs(Server.MapPath("~\\Files\\" + Path.GetFileName(file.FileName)));
+                file.SaveAs(Server.MapPath("~/Files/" + Path.GetFileName(file.FileName)));
 
             }
             return View("Index");
@@ -79,7 +80,7 @@ namespace EadProject.Controllers
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
-                file.SaveAs(Server.MapPath("~\\Images\\" + Path.GetFileName(file.FileName)));
+                file.SaveAs(Server.MapPath("~/Images/" + Path.GetFileName(file.FileName)));
                 c.Images = Path.GetFileName(file.FileName);
             }
 
@@ -98,7 +99,7 @@ namespace EadProject.Controllers
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
-                file.SaveAs(Server.MapPath("~\\Images\\" + Path.GetFileName(file.FileName)));
+                file.SaveAs(Server.MapPath("~/Images/" + Path.GetFileName(file.FileName)));
                 c.Images = Path.GetFileName(file.FileName);
             }
 
@@ -117,7 +118,7 @@ namespace EadProject.Controllers
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
-                file.SaveAs(Server.MapPath("~\\Images\\" + Path.GetFileName(file.FileName)));
+                file.SaveAs(Server.MapPath("~/Images/" + Path.GetFileName(file.FileName)));
                 c.Images = Path.GetFileName(file.FileName);
             }
 
@@ -209,7 +210,7 @@ namespace EadProject.Controllers
             {
                 var file = Request.Files[i];
                 if (file.ContentLength == 0) continue;
-                file.SaveAs(Server.MapPath("~\\Images\\" + Path.GetFileName(file.FileName)));
+                file.SaveAs(Server.MapPath("~/Images/" + Path.GetFileName(file.FileName)));
                 c.Images = Path.GetFileName(file.FileName);
             }
             if (c.Images == null)
@@ -251,7 +252,7 @@ namespace EadProject.Controllers
             {
                 var file = Request.Files[i];
                 if (file.ContentLength == 0) continue;
-                file.SaveAs(Server.MapPath("~\\Images\\" + Path.GetFileName(file.FileName)));
+                file.SaveAs(Server.MapPath("~/Images/" + Path.GetFileName(file.FileName)));
                 c.Images = Path.GetFileName(file.FileName);
             }
             if (c.Images == null)
@@ -293,7 +294,7 @@ namespace EadProject.Controllers
             {
                 var file = Request.Files[i];
                 if (file.ContentLength == 0) continue;
-                file.SaveAs(Server.MapPath("~\\Images\\" + Path.GetFileName(file.FileName)));
+                file.SaveAs(Server.MapPath("~/Images/" + Path.GetFileName(file.FileName)));
                 c.Images = Path.GetFileName(file.FileName);
             }
             if (c.Images == null)

@@ -27,13 +27,13 @@ namespace EADProject.Controllers
             string username =Request["login-name"];
             string password = Request["login-password"];
             List<Customer> clist = uc.customerlist();
-            List<Admin> adminlist = uc.adminlist();
-            foreach (Admin c in adminlist)
+            List<admin> adminlist = uc.adminlist();
+            foreach (admin c in adminlist)
             {
                 if (c.username.Equals(username) && c.password.Equals(password))
                 {
                     Session["user"] = username;
-                    Session.Add("adminid",c.AId);
+                    Session.Add("adminid",c.Id);
                     return RedirectToAction("view_all_dishes", "Admin");
                 }
             }  

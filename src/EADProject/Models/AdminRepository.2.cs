@@ -38,7 +38,7 @@ namespace EADProject.Models
         { 
             Database1Entities db1 = new Database1Entities();
             var db = db1.DishProducts;
-            db1.Entry(dishpro).State = System.Data.EntityState.Modified;
+            db1.Entry(dishpro).State = System.Data.Entity.EntityState.Modified;
             db1.SaveChanges();
         }
 

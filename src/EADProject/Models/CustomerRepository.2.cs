@@ -26,7 +26,7 @@ namespace EADProject.Models
 
 
 
-        public List<Admin> adminlist()
+        public List<admin> adminlist()
         {
             Database1Entities db1 = new Database1Entities();
             var db = db1.Admins;

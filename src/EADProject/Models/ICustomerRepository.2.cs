@@ -7,7 +7,7 @@ namespace EADProject.Models
     {
         void signup_func(Customer c);
         List<Customer> customerlist();
-        List<Admin> adminlist();
+        List<admin> adminlist();
         void emptycart(int id);
     }
 }

@@ -6,8 +6,8 @@ namespace EADProject.Models
 {
     public interface ninjection
     {
-        bool signin(Users u);
-        void signup(Users u);
+        bool signin(EADProject.Views.Models.Users u);
+        void signup(EADProject.Views.Models.Users u);
         bool check(String email);
         void addmovies(Movies m);
         Movies search(String name);
