@@ -19,6 +19,7 @@ namespace EADProject.Controllers
             return View();
         }
 
+        [ValidateInput(false)]
         public ActionResult Verification(Customer customer)
         {
             string name = Request["AdminName"];
@@ -33,7 +34,7 @@ namespace EADProject.Controllers
             else
             {
                 string msg = "INVALID NAME OR PASSWORD!!!   ";
-                return RedirectToAction("Login", "Home", new { msg = msg });
+                return RedirectToAction("Index", "Home", new { msg = msg });
             }
         }
         public ActionResult SignOut()

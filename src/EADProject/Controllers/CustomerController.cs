@@ -45,7 +45,7 @@ namespace EadProject.Controllers
 
             if (cust == null)
             {
-                return RedirectToAction("../Home/Login");
+                return RedirectToAction("../Home/Index");
             }
             if (string.Compare(cust.Password, c.Password, true) == 0)
             {
@@ -54,7 +54,7 @@ namespace EadProject.Controllers
 
                 return RedirectToAction("CustomerIndex");
             }
-            else            return RedirectToAction("../Home/Login");
+            else            return RedirectToAction("../Home/Index");
         
 
         }
@@ -64,7 +64,7 @@ namespace EadProject.Controllers
         {
             repo.SignUp(c);
             string msg = c.CustomerName + "!!  Thanks for registering on our site. " ;
-            return RedirectToAction("Login", "Home", new { msg = msg });
+            return RedirectToAction("Index", "Home", new { msg = msg });
         }
         public void SignOut()
         {
