@@ -196,10 +196,6 @@ namespace SqliteEntityFramework
                 case DbExpressionKind.Limit:
                     var limit = (DbLimitExpression)e;
                     return "SELECT * FROM (" + Relation(limit.Argument) + ") LIMIT " + Scalar(limit.Limit);
-                case DbExpressionKind.Sort:
-                    var sort = (DbSortExpression)e;
-                    return "SELECT *" + From(sort.Input) + " ORDER BY " + string.Join(", ", sort.SortOrder
-                        .Select(k => Scalar(k.Expression) + (k.Ascending ? " ASC" : " DESC")));
                 case DbExpressionKind.GroupBy:
                     var group = (DbGroupByExpression)e;
                     aliases[group.Input.GroupVariableName] = group.Input.VariableName;
@@ -217,7 +213,6 @@ namespace SqliteEntityFramework
         private string Aggregate(DbAggregate aggregate)
         {
             string name = ((DbFunctionAggregate)aggregate).Function.Name.ToUpperInvariant();
-            if (name == "BIGCOUNT") name = "COUNT";
             return name + "(" + (aggregate.Arguments.Count == 0 ? "*" : Scalar(aggregate.Arguments[0])) + ")";
         }
 
@@ -233,8 +228,6 @@ namespace SqliteEntityFramework
             { DbExpressionKind.LessThan, " < " }, { DbExpressionKind.LessThanOrEquals, " <= " },
             { DbExpressionKind.GreaterThan, " > " }, { DbExpressionKind.GreaterThanOrEquals, " >= " },
             { DbExpressionKind.And, " AND " }, { DbExpressionKind.Or, " OR " },
-            { DbExpressionKind.Plus, " + " }, { DbExpressionKind.Minus, " - " }, { DbExpressionKind.Multiply, " * " },
-            { DbExpressionKind.Divide, " / " }, { DbExpressionKind.Modulo, " % " },
         };
 
         private string Scalar(DbExpression e)
@@ -263,8 +256,6 @@ namespace SqliteEntityFramework
                     return "(NOT " + Scalar(((DbNotExpression)e).Argument) + ")";
                 case DbExpressionKind.IsNull:
                     return "(" + Scalar(((DbIsNullExpression)e).Argument) + " IS NULL)";
-                case DbExpressionKind.UnaryMinus:
-                    return "(-" + Scalar(((DbArithmeticExpression)e).Arguments[0]) + ")";
                 case DbExpressionKind.Cast:
                     return Scalar(((DbCastExpression)e).Argument);
                 case DbExpressionKind.Case:
@@ -273,16 +264,8 @@ namespace SqliteEntityFramework
                         + " ELSE " + Scalar(c.Else) + " END)";
                 case DbExpressionKind.Function:
                     var function = (DbFunctionExpression)e;
-                    var args = function.Arguments.Select(Scalar).ToList();
-                    switch (function.Function.Name)
-                    {
-                        case "IndexOf": return "instr(" + args[1] + ", " + args[0] + ")";
-                        case "Concat": return "(" + args[0] + " || " + args[1] + ")";
-                        case "Length": return "length(" + args[0] + ")";
-                        case "ToLower": return "lower(" + args[0] + ")";
-                        case "ToUpper": return "upper(" + args[0] + ")";
-                        default: throw new NotSupportedException("SQLite provider: function " + function.Function.Name);
-                    }
+                    if (function.Function.Name != "IndexOf") throw new NotSupportedException("SQLite provider: function " + function.Function.Name);
+                    return "instr(" + Scalar(function.Arguments[1]) + ", " + Scalar(function.Arguments[0]) + ")";
                 default:
                     throw new NotSupportedException("SQLite provider: " + e.ExpressionKind);
             }
