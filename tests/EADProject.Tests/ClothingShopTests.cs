@@ -82,7 +82,10 @@ namespace EADProject.Tests
             Assert.Equal("/Clothing/Clothing", browser.Post("/Order/AddtoCartC", "pid", Add("AddClothe", "Clohtes", shirt, "1200", "a.png")).Location);
             browser.Post("/Order/AddtoCartS", "pid", Add("AddShoes", "Shoes", boot, "800", "b.png"));
             browser.Post("/Order/AddtoCartA", "pid", Add("AddAccessories", "Accessories", belt, "300", "c.png"));
-            Assert.Contains("<td>" + boot + "</td><td>800</td>", browser.Get("/Order/CheckOut").Body);
+            browser.Get("/Order/CheckOut");
+            string checkout = browser.Get("/Order/CheckOut").Body;
+            Assert.Contains("<td>" + boot + "</td><td>800</td>", checkout);
+            Assert.Equal(3, checkout.Split(new[] { "<tr>" }, System.StringSplitOptions.None).Length - 1);
             Assert.Contains("Total: 2300", browser.Get("/Order/GenBill").Body);
             string userId = SiteFixture.Sql("clothing", "SELECT Id FROM Users WHERE username = '" + user + "'");
             Assert.Equal(shirt + "," + boot + "," + belt + ",|2300|" + userId,

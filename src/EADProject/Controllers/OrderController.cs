@@ -121,11 +121,11 @@ namespace EadProject.Controllers
         }
 
         /// <summary>
-        /// Appends to the lines already in the session list, so each visit to checkout adds the
-        /// cart items again.
+        /// Builds the checkout lines afresh from the cart on each visit.
         /// </summary>
         public ActionResult CheckOut()
         {
+            listw = new List<OrderDetail>();
             foreach (var item in list)
             {
                 OrderDetail op = new OrderDetail();
