@@ -44,8 +44,11 @@ namespace EADProject.Tests
             Assert.Contains("Wrong email or password", browser.Post("/Home/signin", "Email", email, "Password", "bad").Body);
             Assert.Contains("action=\"/Home/searchMovie\"", browser.Post("/Home/signin", "Email", email, "Password", "pw").Body);
             Assert.Contains("action=\"/Home/signin\"", browser.Post("/Home/signin", "Id", "x", "Email", email, "Password", "pw").Body);
-            Assert.Equal("/", browser.Get("/Home/signin").Location);
+            var signedIn = browser.Get("/Home/signin");
+            Assert.Equal(200, signedIn.Status);
+            Assert.Contains("action=\"/Home/searchMovie\"", signedIn.Body);
             Assert.Contains("action=\"/Home/signin\"", browser.Post("/Home/signout").Body);
+            Assert.Equal("/", browser.Get("/Home/signin").Location);
         }
 
         [Fact]

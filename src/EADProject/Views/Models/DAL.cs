@@ -12,11 +12,12 @@ namespace EADProject.Views.Models
         public bool signin(Users u)
         {
             Database1Entities ob = new Database1Entities();
-            int n = ob.Users1.Where(x => x.Email.Equals(u.Email) && x.Password.Equals(u.Password)).Count();
-            if (n == 0)
+            var n = ob.Users1.Where(x => x.Email.Equals(u.Email) && x.Password.Equals(u.Password)).FirstOrDefault();
+            if (n == null)
             {
                 return false;
             }
+            u.Id = n.Id;
             return true;
         }
         public void signup(Users u)
