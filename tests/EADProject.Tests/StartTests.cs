@@ -23,10 +23,11 @@ namespace EADProject.Tests
         {
             var browser = new Browser(site.BaseUrl);
             string name = SiteFixture.Unique("rider");
-            Assert.Equal("false", browser.Get("/Home/Register?uname=" + name + "&pass=pw1&email=r@example.org&cnic=4210").Body);
-            Assert.Equal("true", browser.Get("/Home/Register?uname=" + name + "&pass=pw1&email=r@example.org&cnic=4210").Body);
-            Assert.Equal("true", browser.Get("/Home/Login?UNAME=" + name + "&PASS=pw1").Body);
-            Assert.Equal("false", browser.Get("/Home/Login?UNAME=" + name + "&PASS=wrong").Body);
+            Assert.Equal("false", browser.Post("/Home/Register", "uname", name, "pass", "pw1", "email", "r@example.org", "cnic", "4210").Body);
+            Assert.Equal("true", browser.Post("/Home/Register", "uname", name, "pass", "pw1", "email", "r@example.org", "cnic", "4210").Body);
+            Assert.Equal("true", browser.Post("/Home/Login", "UNAME", name, "PASS", "pw1").Body);
+            Assert.Equal("false", browser.Post("/Home/Login", "UNAME", name, "PASS", "wrong").Body);
+            Assert.Equal(404, browser.Get("/Home/Login?UNAME=" + name + "&PASS=pw1").Status);
         }
     }
 }

@@ -6,17 +6,29 @@ namespace EADProject.Tests
     public class TrainTests
     {
         private readonly Browser browser;
+        private readonly SiteFixture site;
 
         public TrainTests(SiteFixture site)
         {
+            this.site = site;
             browser = new Browser(site.BaseUrl);
         }
 
         private string NewUser()
         {
             string name = SiteFixture.Unique("rider");
-            browser.Get("/Home/Register?uname=" + name + "&pass=pw&email=r@example.org&cnic=42");
+            browser.Post("/Home/Register", "uname", name, "pass", "pw", "email", "r@example.org", "cnic", "42");
             return name;
+        }
+
+        private void LogIn(Browser who, string name)
+        {
+            Assert.Equal("true", who.Post("/Home/Login", "UNAME", name, "PASS", "pw").Body);
+        }
+
+        private void AdminLogIn()
+        {
+            browser.Post("/Admin/Verification", "AdminName", "albevio", "password", "<admin-password>");
         }
 
         private string Reserve(string user, string tickets)
@@ -50,7 +62,7 @@ namespace EADProject.Tests
             Reserve(name, "5");
             Assert.DoesNotContain("Reservation Updated", browser.Post("/Reservation/CancelReservationView", "Username", name, "ContactNo", "0300", "NoOfTickets", "6").Body);
             Assert.Contains("Reservation Updated", browser.Post("/Reservation/CancelReservationView", "Username", name, "ContactNo", "0300", "NoOfTickets", "2").Body);
-            browser.Get("/Home/Login?UNAME=" + name + "&PASS=pw");
+            LogIn(browser, name);
             Assert.Contains("<td>3</td>", browser.Get("/Users/ShowReservations").Body);
         }
 
@@ -60,13 +72,17 @@ namespace EADProject.Tests
             string name = NewUser();
             Reserve(name, "4");
             browser.Post("/Comment/CommentView", "Name", name, "Email", "r@example.org", "Comment1", "on time");
-            browser.Get("/Home/Login?UNAME=" + name + "&PASS=pw");
+            LogIn(browser, name);
             Assert.Equal(200, browser.Get("/Users/MyReservationsView").Status);
             Assert.Equal(200, browser.Get("/Users/MyCommentsView").Status);
             Assert.Contains("<td>on time</td><td>Yes</td>", browser.Get("/Users/ShowComments").Body);
             string list = browser.Get("/Users/ShowReservations").Body;
-            string id = list.Substring(list.IndexOf("DeleteReservation?id=") + 21).Split('"')[0];
-            Assert.Equal("true", browser.Get("/Users/DeleteReservation?id=" + id).Body);
+            string id = list.Substring(list.IndexOf("name=\"id\" value=\"") + 17).Split('"')[0];
+            var other = new Browser(site.BaseUrl);
+            LogIn(other, NewUser());
+            Assert.Equal("false", other.Post("/Users/DeleteReservation", "id", id).Body);
+            Assert.Equal(404, browser.Get("/Users/DeleteReservation?id=" + id).Status);
+            Assert.Equal("true", browser.Post("/Users/DeleteReservation", "id", id).Body);
             Assert.DoesNotContain("DeleteReservation", browser.Get("/Users/ShowReservations").Body);
         }
 
@@ -76,6 +92,7 @@ namespace EADProject.Tests
             string name = SiteFixture.Unique("guest");
             Assert.Equal(200, browser.Post("/Comment/CommentView", "Name", name, "Email", "g@example.org", "Comment1", "late").Status);
             Assert.Contains("<td>" + name + "</td><td>g@example.org</td><td>late</td><td>No</td>", browser.Get("/Admin/AdminCommentsView").Body);
+            AdminLogIn();
             Assert.Equal("true", browser.Get("/Admin/DeleteComment?name=" + name).Body);
             Assert.DoesNotContain(name, browser.Get("/Admin/AdminCommentsView").Body);
         }
@@ -85,6 +102,8 @@ namespace EADProject.Tests
         {
             string name = NewUser();
             Assert.Contains(name, browser.Get("/Admin/AdminUsersView").Body);
+            Assert.Equal("false", browser.Get("/Admin/DeleteUser?name=" + name).Body);
+            AdminLogIn();
             Assert.Equal("true", browser.Get("/Admin/DeleteUser?name=" + name).Body);
             Assert.Equal("false", browser.Get("/Admin/DeleteUser?name=" + name).Body);
         }
@@ -94,6 +113,7 @@ namespace EADProject.Tests
         {
             string train = SiteFixture.Unique("T");
             string route = "&from=Multan&to=" + train;
+            AdminLogIn();
             browser.Post("/Admin/SetUpdatedTimings", "tname", train, "from", "Multan", "to", train, "departure", "08:00", "arrival", "20:00", "duration", "12h");
             browser.Post("/Admin/SetUpdatedTimings", "tname", train, "from", "Multan", "to", train, "departure", "09:00", "arrival", "21:00", "duration", "12h");
             string list = browser.Get("/Admin/GetTimingsList?" + route.Substring(1)).Body;
@@ -110,6 +130,7 @@ namespace EADProject.Tests
         {
             string train = SiteFixture.Unique("F");
             string route = "&from=Quetta&to=" + train + "&Class=AC";
+            AdminLogIn();
             browser.Post("/Admin/SetUpdatedFares", "tname", train, "from", "Quetta", "to", train, "class", "AC", "fare", "900");
             browser.Post("/Admin/SetUpdatedFares", "tname", train, "from", "Quetta", "to", train, "class", "AC", "fare", "1500");
             Assert.Contains("\"Fare1\":1500}]", browser.Get("/Admin/GetFaresList?" + route.Substring(1)).Body);

@@ -28,6 +28,7 @@ namespace EADProject.Controllers
  
             if (name == "albevio" && pass == "<admin-password>")
             {
+                Session["admin"] = name;
 
                 return RedirectToAction("AdminIndex");
             }
@@ -39,6 +40,7 @@ namespace EADProject.Controllers
         }
         public ActionResult SignOut()
         {
+            Session["admin"] = null;
             return RedirectToAction("../Home/Index");
         }
         public ActionResult AddProduct()

@@ -47,6 +47,7 @@ namespace EADProject.Controllers
         
         public JsonResult DeleteComment(String name)
         {
+            if (Session["admin"] == null) return Json(false, JsonRequestBehavior.AllowGet);
             bool check = ipr.DeleteComment(name);
 
             return Json(check, JsonRequestBehavior.AllowGet);
@@ -63,6 +64,7 @@ namespace EADProject.Controllers
 
         public JsonResult DeleteUser(String name)
         {
+            if (Session["admin"] == null) return Json(false, JsonRequestBehavior.AllowGet);
             bool check=false;
             check = ipr.DeleteUser(name);
 
@@ -98,6 +100,7 @@ namespace EADProject.Controllers
 
         public ActionResult SetUpdatedTimings()
         {
+            if (Session["admin"] == null) return RedirectToAction("Index", "Home");
             String from, to, tname, departure, arrival, duration;
 
             from = Request["from"];
@@ -124,6 +127,7 @@ namespace EADProject.Controllers
 
         public JsonResult DeleteTimings(string tname,string from, string to)
         {
+            if (Session["admin"] == null) return Json(false, JsonRequestBehavior.AllowGet);
             bool check = false;
             check = ipr.DeleteTimings(tname,from,to);
 
@@ -152,6 +156,7 @@ namespace EADProject.Controllers
 
         public ActionResult SetUpdatedFares()
         {
+            if (Session["admin"] == null) return RedirectToAction("Index", "Home");
             string from, to, tname,Class,fare;
 
             from = Request["from"];
@@ -174,6 +179,7 @@ namespace EADProject.Controllers
         }
         public JsonResult DeleteFares(string tname, string from, string to, string Class)
         {
+            if (Session["admin"] == null) return Json(false, JsonRequestBehavior.AllowGet);
             bool check = false;
 
             check = ipr.DeleteFares(tname,from,to,Class);

@@ -24,7 +24,7 @@ namespace EADProject.Controllers
             return View(new Database1Entities().DishProducts.ToList());
         }
 
-        [HttpGet]
+        [HttpPost]
         public JsonResult Login(string UNAME, string PASS)
         {
             User u = new User();
@@ -46,7 +46,7 @@ namespace EADProject.Controllers
             }
             return Json(check, JsonRequestBehavior.AllowGet); 
         }
-        [HttpGet]
+        [HttpPost]
         public JsonResult Register(string uname, string pass, string email, string cnic)
         {
             User user = new User();

@@ -16,7 +16,7 @@ namespace EADProject.Controllers
         // GET: Reservation
         public ActionResult ReservationView(Reservation r)
         {
-            if (r.Username != null && r.NoOfTickets != null && ipr.validateUser(r.Username) && Convert.ToInt32(r.NoOfTickets) <= 20)
+            if (r.Username != null && r.NoOfTickets != null && ipr.validateUser(r.Username) && int.TryParse(r.NoOfTickets, out int n) && n > 0 && n <= 20)
             {
                 ipr.addRegisteration(r);
                 ViewBag.x = "Reservation Successfull...";

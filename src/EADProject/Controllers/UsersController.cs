@@ -41,12 +41,14 @@ namespace EADProject.Controllers
             return View(c);
         }
 
+        [HttpPost]
         public JsonResult DeleteReservation(int id)
         {
 
             bool check = false;
 
-            check = ipr.DeleteReservation(id);
+            if (ipr.GetMyReservations(Convert.ToString(Session["username"])).Exists(r => r.Id == id))
+                check = ipr.DeleteReservation(id);
             return Json(check, JsonRequestBehavior.AllowGet);
 
         }

@@ -30,12 +30,12 @@ namespace EADProject.Models.Reservations
         {
             var list = entity.Reservations.Where(y => y.Username == uname && y.ContactNo==contact);
             int nooftickets = 0;
-            int canc = Convert.ToInt32(cancelReservation);
+            int.TryParse(cancelReservation, out int canc);
             bool status = false;
             foreach(Reservation r in list)
             {
                 nooftickets = Convert.ToInt32(r.NoOfTickets);
-                if (canc <= nooftickets)
+                if (canc > 0 && canc <= nooftickets)
                 {
                     nooftickets = nooftickets - canc;
                     r.NoOfTickets = Convert.ToString(nooftickets);

@@ -49,6 +49,7 @@ namespace EADProject.Models.Users
         public bool DeleteReservation(int id)
         {
             Reservation delreserv = entity.Reservations.Find(id);
+            if (delreserv == null) return false;
             entity.Reservations.Remove(delreserv);
             entity.SaveChanges();
             return true;
