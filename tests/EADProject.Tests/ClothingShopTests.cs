@@ -77,6 +77,7 @@ namespace EADProject.Tests
         public void BillTotalsTheCartAndLogoutEmptiesIt()
         {
             string user = SiteFixture.Unique("buyer");
+            browser.Post("/Signup/getSignup", "username", user, "password", "other");
             browser.Post("/Signup/getSignup", "username", user, "password", "pw");
             string shirt = SiteFixture.Unique("shirt"), boot = SiteFixture.Unique("boot"), belt = SiteFixture.Unique("belt");
             Assert.Equal("/Clothing/Clothing", browser.Post("/Order/AddtoCartC", "pid", Add("AddClothe", "Clohtes", shirt, "1200", "a.png")).Location);
@@ -87,7 +88,8 @@ namespace EADProject.Tests
             Assert.Contains("<td>" + boot + "</td><td>800</td>", checkout);
             Assert.Equal(3, checkout.Split(new[] { "<tr>" }, System.StringSplitOptions.None).Length - 1);
             Assert.Contains("Total: 2300", browser.Get("/Order/GenBill").Body);
-            string userId = SiteFixture.Sql("clothing", "SELECT Id FROM Users WHERE username = '" + user + "'");
+            Assert.Contains("Total: 0", browser.Get("/Order/GenBill").Body);
+            string userId = SiteFixture.Sql("clothing", "SELECT Id FROM Users WHERE username = '" + user + "' AND password = 'pw'");
             Assert.Equal(shirt + "," + boot + "," + belt + ",|2300|" + userId,
                 SiteFixture.Sql("clothing", "SELECT Name, Price, UserId FROM OrderDetails WHERE Name LIKE '" + shirt + "%'"));
             Assert.Equal("/Home/Index", browser.Get("/Order/Logout").Location);
@@ -106,6 +108,9 @@ namespace EADProject.Tests
             Assert.Equal("/Product/UpdateClothes", browser.PostFile("/Product/CUpdateConfirm", null, null, null, "cid", id, "Name", name, "Price", "550").Location);
             Assert.Equal("550|" + name + ".png", SiteFixture.Sql("clothing", "SELECT Price, Images FROM Clohtes WHERE Id = " + id));
             browser.PostFile("/Product/CUpdateConfirm", "Images", name + "-new.png", Png, "cid", id, "Name", name, "Price", "600");
+            Assert.Equal("600|" + name + "-new.png", SiteFixture.Sql("clothing", "SELECT Price, Images FROM Clohtes WHERE Id = " + id));
+            browser.PostFile("/Product/CUpdateConfirm", "Images", name + ".txt", Png, "cid", id, "Name", name, "Price", "600");
+            Assert.False(File.Exists(Images(name + ".txt")));
             Assert.Equal("600|" + name + "-new.png", SiteFixture.Sql("clothing", "SELECT Price, Images FROM Clohtes WHERE Id = " + id));
             Assert.Equal("/Product/DeleteClothes", browser.Post("/Product/DeleteClohtes", "pname", name).Location);
             Assert.DoesNotContain(name, browser.Get("/Product/DeleteClothes").Body);

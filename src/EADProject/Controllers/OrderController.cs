@@ -185,9 +185,9 @@ namespace EadProject.Controllers
                 con.UserId = (int)Session["xyz"];
             }
 
-            // The order is saved before the view is returned, and the cart is not cleared
-            // afterwards.
-            interf.SaveOrder(con);
+            // The order is saved once and the cart emptied, so a reload saves nothing again.
+            if (listw.Count > 0) interf.SaveOrder(con);
+            list = new List<Clohte>(); list1 = new List<Sho>(); list2 = new List<Accessory>(); listw = new List<OrderDetail>();
             ViewBag.sum = price;
             return View(price);
         }

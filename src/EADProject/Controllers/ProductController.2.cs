@@ -15,7 +15,7 @@ namespace EadProject.Controllers
 
         public ActionResult addP(HttpPostedFileBase file)
         {
-            if (file != null)
+            if (file != null && IsImage(file))
             {
                 string filename = System.IO.Path.GetFileName(file.FileName);
                 string destination = Server.MapPath("~/Images/" + filename);

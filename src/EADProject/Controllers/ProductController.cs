@@ -16,6 +16,10 @@ namespace EadProject.Controllers
             interfac = o;
             repo = r;
         }
+        private static bool IsImage(HttpPostedFileBase file)
+        {
+            return new[] { ".png", ".jpg", ".jpeg", ".gif", ".bmp" }.Contains(Path.GetExtension(file.FileName).ToLower());
+        }
         public ActionResult AddProduct()
         {
             
@@ -80,6 +84,7 @@ namespace EadProject.Controllers
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
+                if (!IsImage(file)) continue;
                 file.SaveAs(Server.MapPath("~/Images/" + Path.GetFileName(file.FileName)));
                 c.Images = Path.GetFileName(file.FileName);
             }
@@ -99,6 +104,7 @@ namespace EadProject.Controllers
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
+                if (!IsImage(file)) continue;
                 file.SaveAs(Server.MapPath("~/Images/" + Path.GetFileName(file.FileName)));
                 c.Images = Path.GetFileName(file.FileName);
             }
@@ -118,6 +124,7 @@ namespace EadProject.Controllers
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
+                if (!IsImage(file)) continue;
                 file.SaveAs(Server.MapPath("~/Images/" + Path.GetFileName(file.FileName)));
                 c.Images = Path.GetFileName(file.FileName);
             }
@@ -210,6 +217,7 @@ namespace EadProject.Controllers
             {
                 var file = Request.Files[i];
                 if (file.ContentLength == 0) continue;
+                if (!IsImage(file)) { c.Images = null; continue; }
                 file.SaveAs(Server.MapPath("~/Images/" + Path.GetFileName(file.FileName)));
                 c.Images = Path.GetFileName(file.FileName);
             }
@@ -252,6 +260,7 @@ namespace EadProject.Controllers
             {
                 var file = Request.Files[i];
                 if (file.ContentLength == 0) continue;
+                if (!IsImage(file)) { c.Images = null; continue; }
                 file.SaveAs(Server.MapPath("~/Images/" + Path.GetFileName(file.FileName)));
                 c.Images = Path.GetFileName(file.FileName);
             }
@@ -294,6 +303,7 @@ namespace EadProject.Controllers
             {
                 var file = Request.Files[i];
                 if (file.ContentLength == 0) continue;
+                if (!IsImage(file)) { c.Images = null; continue; }
                 file.SaveAs(Server.MapPath("~/Images/" + Path.GetFileName(file.FileName)));
                 c.Images = Path.GetFileName(file.FileName);
             }

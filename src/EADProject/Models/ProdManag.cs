@@ -72,7 +72,8 @@ namespace EadProject.Models
         {
             using (serviceEntities2 se = new serviceEntities2())
             {
-                Clohte c = se.Clohtes.First(x => x.Name.Equals(prod));
+                Clohte c = se.Clohtes.FirstOrDefault(x => x.Name.Equals(prod));
+                if (c == null) return;
                 se.Clohtes.Remove(c);
                 se.SaveChanges();
             }
@@ -82,7 +83,8 @@ namespace EadProject.Models
         {
             using (serviceEntities2 se = new serviceEntities2())
             {
-                Sho c = se.Shoes.First(x => x.Name.Equals(prod));
+                Sho c = se.Shoes.FirstOrDefault(x => x.Name.Equals(prod));
+                if (c == null) return;
                 se.Shoes.Remove(c);
                 se.SaveChanges();
             }
@@ -92,7 +94,8 @@ namespace EadProject.Models
         {
             using (serviceEntities2 se = new serviceEntities2())
             {
-                Accessory c = se.Accessories.First(x => x.Name.Equals(prod));
+                Accessory c = se.Accessories.FirstOrDefault(x => x.Name.Equals(prod));
+                if (c == null) return;
                 se.Accessories.Remove(c);
                 se.SaveChanges();
             }

@@ -17,7 +17,7 @@ namespace EadProject.Models
                     se.SaveChanges();
                 }
                 catch (Exception) {
-
+                    throw;
                 }
 
             }
@@ -39,14 +39,14 @@ namespace EadProject.Models
         }
         public User checkName(string s){
             using (serviceEntities2 se = new serviceEntities2()) { 
-                User found = se.Users.First(x=>x.username==s);
+                User found = se.Users.FirstOrDefault(x=>x.username==s);
                 return found;
             }
         }
         public User getUser(User u) {
             using (serviceEntities2 se = new serviceEntities2())
             {
-                User found = se.Users.First(x => x.username == u.username);
+                User found = se.Users.First(x => x.username == u.username && x.password == u.password);
                 return found;
             }
         }
