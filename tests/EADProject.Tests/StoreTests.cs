@@ -27,6 +27,7 @@ namespace EADProject.Tests
             Assert.Equal("false", browser.Get("/Customer/CheckUserName?UserName=" + name).Body);
             Assert.StartsWith("/?msg=" + name, browser.Post("/Customer/register", "CustomerName", name, "Password", "pw", "Email", "c@example.org", "Gender", "F", "Country", "PK", "Address", "here", "PaymentMethod", "cash").Location);
             Assert.Equal("true", browser.Get("/Customer/CheckUserName?UserName=" + name).Body);
+            Assert.Equal("/Home/Index", browser.Post("/Customer/Verification", "CustomerName", name, "Password", "PW").Location);
             Assert.Equal("/Customer/CustomerIndex", browser.Post("/Customer/Verification", "CustomerName", name, "Password", "pw").Location);
             string keep = SiteFixture.Unique("hat"), drop = SiteFixture.Unique("scarf");
             string keepId = Order(name, keep), dropId = Order(name, drop);
@@ -52,11 +53,12 @@ namespace EADProject.Tests
         [Fact]
         public void AdminManagesProductsAndDeliversOrders()
         {
+            Assert.Equal("/", browser.Get("/Admin/AdminIndex").Location);
             Assert.Equal("/Admin/AdminIndex", browser.Post("/Admin/Verification", "AdminName", "albevio", "password", "<admin-password>").Location);
             string name = SiteFixture.Unique("shawl");
             Assert.Equal(200, browser.Get("/Admin/AddProduct").Status);
             var photo = Encoding.ASCII.GetBytes("\x89PNG small");
-            Assert.Equal("/Admin/AdminIndex", browser.PostFile("/Admin/Add", "photo", name + ".png", photo, "ProductName", name, "Quantity", "3", "Price", "50", "MorW", "W").Location);
+            Assert.Equal("/Admin/AdminIndex", browser.PostFile("/Admin/Add", "photo", "shots/" + name + ".png", photo, "ProductName", name, "Quantity", "3", "Price", "50", "MorW", "W").Location);
             Assert.Contains("<td>" + name + "</td><td>3</td><td>50</td><td>W</td><td><img src=\"/Content/Images/" + name + ".png\"", browser.Get("/Admin/AdminIndex").Body);
             Assert.Equal(200, browser.Get("/Content/Images/" + name + ".png").Status);
             Assert.Equal("true", browser.Get("/Admin/CheckProductName?ProductName=" + name).Body);

@@ -13,6 +13,7 @@ namespace EADProject.Controllers
         Database1Entities2 db = new Database1Entities2();
         public ActionResult AdminIndex(String msg)
         {
+            if (Session["admin"] == null) return RedirectToAction("Index", "Home");
             List<Product> list = repo.getAllProducts();
             ViewBag.productList = list;
 
@@ -45,20 +46,24 @@ namespace EADProject.Controllers
         }
         public ActionResult AddProduct()
         {
+            if (Session["admin"] == null) return RedirectToAction("Index", "Home");
             return View();
         }
         public ActionResult DeleteProduct(string msg)
         {
+            if (Session["admin"] == null) return RedirectToAction("Index", "Home");
             ViewBag.message = msg;
             return View();
         }
         public ActionResult UpdateProduct(string msg)
         {
+            if (Session["admin"] == null) return RedirectToAction("Index", "Home");
             ViewBag.name = msg;
             return View();
         }
         public ActionResult Update(string msg)
         {
+            if (Session["admin"] == null) return RedirectToAction("Index", "Home");
             ViewBag.message = msg;
 
             return View();
@@ -66,12 +71,13 @@ namespace EADProject.Controllers
         [HttpPost]
         public ActionResult Add(Product product)
         {
+            if (Session["admin"] == null) return RedirectToAction("Index", "Home");
             //saving file to images folder
             HttpPostedFileBase photo = Request.Files[0];
-            photo.SaveAs(Server.MapPath("~/Content/Images/" + photo.FileName));
+            photo.SaveAs(Server.MapPath("~/Content/Images/" + System.IO.Path.GetFileName(photo.FileName)));
 
             //Saving the path in database
-            product.Path = "~/Content/Images/" + photo.FileName;
+            product.Path = "~/Content/Images/" + System.IO.Path.GetFileName(photo.FileName);
 
             // saving product in database
             repo.SaveProduct(product);
@@ -79,6 +85,7 @@ namespace EADProject.Controllers
         }
         public ActionResult Delete(Product p)
         {
+            if (Session["admin"] == null) return RedirectToAction("Index", "Home");
             string message;
 
                 if (repo.Delete(p))
@@ -97,6 +104,7 @@ namespace EADProject.Controllers
 
         public ActionResult Upd(Product p)
         {
+            if (Session["admin"] == null) return RedirectToAction("Index", "Home");
             string message;
             if (repo.UPDsearch(p))
             {
@@ -117,13 +125,14 @@ namespace EADProject.Controllers
 
         public ActionResult updateItem(Product p)
         {
+            if (Session["admin"] == null) return RedirectToAction("Index", "Home");
 
             //saving file to images folder
             HttpPostedFileBase photo = Request.Files[0];
-            photo.SaveAs(Server.MapPath("~/Content/Images/" + photo.FileName));
+            photo.SaveAs(Server.MapPath("~/Content/Images/" + System.IO.Path.GetFileName(photo.FileName)));
 
             //Saving the path in database
-            p.Path = "~/Content/Images/" + photo.FileName;
+            p.Path = "~/Content/Images/" + System.IO.Path.GetFileName(photo.FileName);
 
             // updating Product Deatails in Database
             repo.UpdateProduct(p);
@@ -142,6 +151,7 @@ namespace EADProject.Controllers
 
         public ActionResult AllOrders()
         {
+            if (Session["admin"] == null) return RedirectToAction("Index", "Home");
             List<Order> list = repo.getAllOrders();
             ViewBag.OrderList = list;
             return View();
@@ -150,6 +160,7 @@ namespace EADProject.Controllers
        
         public ActionResult DeliverProduct(int id)
         {
+            if (Session["admin"] == null) return RedirectToAction("Index", "Home");
             repo.deliverProduct(id);
             return RedirectToAction("AllOrders");
         }

@@ -47,7 +47,7 @@ namespace EadProject.Controllers
             {
                 return RedirectToAction("../Home/Index");
             }
-            if (string.Compare(cust.Password, c.Password, true) == 0)
+            if (string.Compare(cust.Password, c.Password, false) == 0)
             {
                 
                 Session["customer"] = c.CustomerName;

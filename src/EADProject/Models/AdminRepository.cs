@@ -85,6 +85,7 @@ namespace EadProject.Models
             using (Database1Entities2 db = new Database1Entities2())
             {
                 Order o = db.Orders.Where(x => x.Id == id).FirstOrDefault();
+                if (o == null) return;
                 o.Status = "delivered";
                 db.SaveChanges();
             }

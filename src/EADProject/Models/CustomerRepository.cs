@@ -65,8 +65,8 @@ namespace EadProject.Models
             using (Database1Entities2 c = new Database1Entities2())
             {
                 
-                // FirstOrDefault yields null for an unknown id, and Remove is then handed null.
                 Order o = c.Orders.Where(x=>x.Id==id).FirstOrDefault();
+                if (o == null) return;
                 c.Orders.Remove(o);
                 c.SaveChanges();
             }
@@ -77,6 +77,7 @@ namespace EadProject.Models
             {
 
                 Order o = c.Orders.Where(x => x.Id == id).FirstOrDefault();
+                if (o == null) return;
                 // The status change is written by SaveChanges only because the order was loaded by
                 // this same context.
                 o.Status = "Ordered";
