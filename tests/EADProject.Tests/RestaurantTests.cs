@@ -72,8 +72,10 @@ namespace EADProject.Tests
             Assert.Equal(other, SiteFixture.Sql("database1", "SELECT CId FROM Orders WHERE OId = " + theirs));
             Assert.Equal("", SiteFixture.Sql("database1", "SELECT CId FROM Orders WHERE OId = " + tea));
             Assert.Contains("your total is 300", browser.Get("/Cart/checkout").Body);
+            Assert.Contains("your total is 0", browser.Get("/Cart/checkout").Body);
             Assert.Equal("300.0", SiteFixture.Sql("database1", "SELECT Amount FROM OrderDetails WHERE CId = " + me));
             Assert.Contains("<td>300</td>", browser.Get("/Cart/viewcustomerorders").Body);
+            Order(me, SiteFixture.Unique("lassi"), 80);
             Assert.Equal("/", browser.Get("/User/logout").Location);
             Assert.Equal("", SiteFixture.Sql("database1", "SELECT OId FROM Orders WHERE CId = " + me));
             Assert.Equal(other, SiteFixture.Sql("database1", "SELECT CId FROM Orders WHERE OId = " + theirs));

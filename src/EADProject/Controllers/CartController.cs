@@ -17,6 +17,7 @@ namespace EADProject.Controllers
 
         public ActionResult Add_to_cart()
         {
+            if (Session["customerid"] == null) return RedirectToAction("Login", "User");
             Database1Entities db1 = new Database1Entities();
             int customerid=(int)Session["customerid"];
             var query = from j in db1.Orders where j.CId == customerid select j;
@@ -26,6 +27,7 @@ namespace EADProject.Controllers
 
         public ActionResult removedishfromcart(int id = 0)
         {
+            if (Session["customerid"] == null) return RedirectToAction("Login", "User");
             Database1Entities db = new Database1Entities();
             int customerid = (int)Session["customerid"];
             Order c = db.Orders.FirstOrDefault(o => o.OId == id && o.CId == customerid);
@@ -40,6 +42,7 @@ namespace EADProject.Controllers
 
         public ActionResult checkout()
         {
+            if (Session["customerid"] == null) return RedirectToAction("Login", "User");
             double totalprice = 0;
             Database1Entities db1 = new Database1Entities();
             int id = (int)Session["customerid"];
@@ -58,7 +61,8 @@ namespace EADProject.Controllers
             n1.CId = id;
             n1.Amount = totalprice;
             n1.dateoforder=System.DateTime.Now;
-            db1.OrderDetails.Add(n1);
+            if (totalprice > 0) db1.OrderDetails.Add(n1);
+            db1.Orders.RemoveRange(query);
 
 
             db1.SaveChanges();
@@ -69,6 +73,7 @@ namespace EADProject.Controllers
 
         public ActionResult viewcustomerorders()
         {
+            if (Session["customerid"] == null) return RedirectToAction("Login", "User");
             Database1Entities db = new Database1Entities();
             int customerid=(int)Session["customerid"];
             var query = from j in db.OrderDetails where j.CId == customerid select j;

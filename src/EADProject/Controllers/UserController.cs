@@ -71,7 +71,8 @@ namespace EADProject.Controllers
         {
             string dob = Request["calendar"];
             string gender = Request["gender_select"];
-            c1.dob = Convert.ToDateTime(dob);
+            if (!DateTime.TryParse(dob, out DateTime date)) return View("SignUp");
+            c1.dob = date;
             c1.gender = gender;
             uc.signup_func(c1);
             return RedirectToAction("Login","User");
