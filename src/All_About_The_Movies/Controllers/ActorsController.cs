@@ -9,8 +9,8 @@ namespace All_About_The_Movies.Controllers
     public class ActorsController : Controller
     {
         private int id;
-        private ninjection o;
-        public ActorsController(ninjection obj)
+        private IDAL o;
+        public ActorsController(IDAL obj)
         {
             o = obj;
         }

@@ -9,7 +9,7 @@ namespace EADProject.Controllers
 {
     public partial class HomeController : Controller
     {
-        private ninjection o;
+        private IDAL o;
         private int id = 1;
         public JsonResult checkEmail()
         {

@@ -9,8 +9,8 @@ namespace All_About_The_Movies.Controllers
     public class MoviesController : Controller
     {
         private int id;
-        private ninjection o;
-        public MoviesController(ninjection obj)
+        private IDAL o;
+        public MoviesController(IDAL obj)
         {
             o = obj;
         }

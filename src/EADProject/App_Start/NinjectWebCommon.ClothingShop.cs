@@ -56,9 +56,9 @@ namespace EadProject.App_Start
         /// </summary>
         private static void RegisterServices(IKernel kernel)
         {
-            kernel.Bind<Imyinterface>().To<UserRepository>();
-            kernel.Bind<Ipinterface>().To<ProdManag>();
-            kernel.Bind<Iointerface>().To<OrderMang>();
+            kernel.Bind<IUserRepository>().To<UserRepository>();
+            kernel.Bind<IProdManag>().To<ProdManag>();
+            kernel.Bind<IOrderMang>().To<OrderMang>();
         }        
     }
 }

@@ -74,14 +74,14 @@ namespace EADProject.App_Start
            kernel.Bind<IprHome>().To<CprHome>();
            kernel.Bind<IprAdmin>().To<CprAdmin>();
            kernel.Bind<IprUser>().To<CprUser>();
-           kernel.Bind<EadProject.Models.Imyinterface>().To<EadProject.Models.UserRepository>();
-           kernel.Bind<EadProject.Models.Ipinterface>().To<EadProject.Models.ProdManag>();
-           kernel.Bind<EadProject.Models.Iointerface>().To<EadProject.Models.OrderMang>();
+           kernel.Bind<EadProject.Models.IUserRepository>().To<EadProject.Models.UserRepository>();
+           kernel.Bind<EadProject.Models.IProdManag>().To<EadProject.Models.ProdManag>();
+           kernel.Bind<EadProject.Models.IOrderMang>().To<EadProject.Models.OrderMang>();
            kernel.Bind<EadProject.Models.IAdminRepository>().To<EadProject.Models.AdminRepository>();
            kernel.Bind<EadProject.Models.ICustomerRepository>().To<EadProject.Models.CustomerRepository>();
            kernel.Bind<EADProject.Models.ICustomerRepository>().To<EADProject.Models.CustomerRepository>();
            kernel.Bind<EADProject.Models.IUserRepository>().To<EADProject.Models.UserRepository>();
-           kernel.Bind<EADProject.Models.ninjection>().To<EADProject.Views.Models.DAL>();
+           kernel.Bind<EADProject.Models.IDAL>().To<EADProject.Views.Models.DAL>();
         }        
     }
 }

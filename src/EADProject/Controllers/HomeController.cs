@@ -9,7 +9,7 @@ namespace EADProject.Controllers
     {
         private IprHome ipr;
 
-        public HomeController(IprHome obj, ninjection movies)
+        public HomeController(IprHome obj, IDAL movies)
         {
             ipr = obj;
             o = movies;

@@ -50,14 +50,14 @@ namespace EadProject.Controllers
             return items;
         }
 
-        Iointerface interf;
-        Imyinterface imyintrfce;
+        IOrderMang interf;
+        IUserRepository imyintrfce;
         serviceEntities2 ctx = new serviceEntities2();
         /// <summary>
         /// Ninject supplies both repositories; ctx is a separate context used only for product
         /// lookups.
         /// </summary>
-        public OrderController(Iointerface o , Imyinterface m)
+        public OrderController(IOrderMang o , IUserRepository m)
         {
             interf = o;
             imyintrfce = m;

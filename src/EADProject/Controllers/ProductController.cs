@@ -10,8 +10,8 @@ namespace EadProject.Controllers
 {
     public partial class ProductController : Controller
     {
-        private Ipinterface interfac;
-        public ProductController(Ipinterface o, EADProject.Models.IUserRepository r)
+        private IProdManag interfac;
+        public ProductController(IProdManag o, EADProject.Models.IUserRepository r)
         {
             interfac = o;
             repo = r;

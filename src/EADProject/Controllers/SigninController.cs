@@ -5,8 +5,8 @@ namespace EadProject.Controllers
 {
     public class SigninController : Controller
     {
-        Imyinterface interfac;
-        public SigninController(Imyinterface o) {
+        IUserRepository interfac;
+        public SigninController(IUserRepository o) {
 
             interfac = o;
         }

@@ -6,9 +6,9 @@ namespace EadProject.Controllers
 {
 	public class SignupController: Controller
 	{
-		Imyinterface interfac;
+		IUserRepository interfac;
         string un;
-		public SignupController(Imyinterface o) {
+		public SignupController(IUserRepository o) {
 			interfac = o;
 		}
 		public ActionResult Signup() {

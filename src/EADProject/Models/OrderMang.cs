@@ -2,7 +2,7 @@ using System.Web;
 
 namespace EadProject.Models
 {
-    public class OrderMang:Iointerface
+    public class OrderMang:IOrderMang
     {
         public void SaveOrder(OrderDetail o) {
             using (serviceEntities2 se = new serviceEntities2()) {

@@ -5,7 +5,7 @@ using System.Web;
 
 namespace EadProject.Models
 {
-    public class ProdManag : Ipinterface
+    public class ProdManag : IProdManag
     {
         public List<Clohte> ShowClothe()
         {

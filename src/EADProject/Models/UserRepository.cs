@@ -4,7 +4,7 @@ using System.Web;
 
 namespace EadProject.Models
 {
-    public class UserRepository :Imyinterface
+    public class UserRepository :IUserRepository
     {
         User user = new User();
         public void  Save(User u) {
@@ -51,7 +51,7 @@ namespace EadProject.Models
             }
         }
     }
-    public interface Imyinterface {
+    public interface IUserRepository {
         void Save(User u);
          int CheckUser(User u);
         User checkName(string s);

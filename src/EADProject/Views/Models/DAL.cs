@@ -7,7 +7,7 @@ using System.Web.Mvc;
 
 namespace EADProject.Views.Models
 {
-    public class DAL:ninjection
+    public class DAL:IDAL
     {
         public bool signin(Users u)
         {

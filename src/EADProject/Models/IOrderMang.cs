@@ -2,7 +2,7 @@ using System.Web;
 
 namespace EadProject.Models
 {
-    public interface Iointerface
+    public interface IOrderMang
     {
         void SaveOrder(OrderDetail o);
     }

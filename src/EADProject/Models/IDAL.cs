@@ -4,7 +4,7 @@ using System.Web;
 
 namespace EADProject.Models
 {
-    public interface ninjection
+    public interface IDAL
     {
         bool signin(EADProject.Views.Models.Users u);
         void signup(EADProject.Views.Models.Users u);

@@ -3,7 +3,7 @@ using System.Web;
 
 namespace EadProject.Models
 {
-    public interface Ipinterface
+    public interface IProdManag
     {
         List<Clohte> ShowClothe();
         List<Sho> ShowShoe();
