@@ -9,10 +9,10 @@ namespace All_About_The_Movies.Controllers
     public class ActorsController : Controller
     {
         private int id;
-        private IDAL o;
+        private IDAL dal;
         public ActorsController(IDAL obj)
         {
-            o = obj;
+            dal = obj;
         }
         [HttpPost]
         public ActionResult ActorAdd()
@@ -27,7 +27,7 @@ namespace All_About_The_Movies.Controllers
             m.Famous_Movies = Request["fm"];
             m.Awards = Request["awards"];
             m.Country = Request["country"];
-            o.addactor(m);
+            dal.addactor(m);
             return View("added", m);
         }
 
@@ -46,7 +46,7 @@ namespace All_About_The_Movies.Controllers
         public ActionResult Delete()
         {
             String n = Request["name"];
-            o.delact(n);
+            dal.delact(n);
             return View("deleted");
         }
 
@@ -55,7 +55,7 @@ namespace All_About_The_Movies.Controllers
         {
             String n = Request["name"];
             EADProject.Views.Models.Actors m = new EADProject.Views.Models.Actors();
-            m=o.ser(n);
+            m=dal.ser(n);
             return View(m);
         }
 
@@ -64,7 +64,7 @@ namespace All_About_The_Movies.Controllers
         {
             String n = Request["n"];
             EADProject.Views.Models.Actors m = new EADProject.Views.Models.Actors(); 
-            m=o.upda(Request["image"], n);
+            m=dal.upda(Request["image"], n);
             return View("updated", m);
         }
 

@@ -9,12 +9,12 @@ namespace EADProject.Controllers
 {
     public partial class HomeController : Controller
     {
-        private IDAL o;
+        private IDAL dal;
         private int id = 1;
         public JsonResult checkEmail()
         {
             String email = Request["email"];
-            bool r = o.check(email);
+            bool r = dal.check(email);
             if(r==false)
             { 
                 return Json(false, JsonRequestBehavior.AllowGet);
@@ -55,7 +55,7 @@ namespace EADProject.Controllers
         {
             if (ModelState.IsValid)
             {
-                bool r = o.signin(u);
+                bool r = dal.signin(u);
                 if (r == false)
                 {
                     return View("index1");
@@ -80,7 +80,7 @@ namespace EADProject.Controllers
         {
             String name = Request["name"];
             EADProject.Views.Models.Movies mv = new EADProject.Views.Models.Movies();
-            mv = o.search(name);
+            mv = dal.search(name);
             return Json(mv,JsonRequestBehavior.AllowGet);
         }
         public ActionResult Signup()
@@ -99,7 +99,7 @@ namespace EADProject.Controllers
             u.Gender = Request["sex"];
             u.Password = Request["pwrd"];
             u.Id = id;
-            o.signup(u);
+            dal.signup(u);
             return View("signin");
         }
 

@@ -9,10 +9,10 @@ namespace All_About_The_Movies.Controllers
     public class MoviesController : Controller
     {
         private int id;
-        private IDAL o;
+        private IDAL dal;
         public MoviesController(IDAL obj)
         {
-            o = obj;
+            dal = obj;
         }
 
         [HttpPost]
@@ -32,7 +32,7 @@ namespace All_About_The_Movies.Controllers
             m.Image = Request["image"];
             m.Trailor = Request["trailor"];
             m.Rating = 0;
-            o.addmovies(m);
+            dal.addmovies(m);
             return View("added",m);
         }
 
@@ -51,7 +51,7 @@ namespace All_About_The_Movies.Controllers
         public ActionResult Delete()
         {
             String n = Request["name"];
-            o.del(n);
+            dal.del(n);
             return View("deleted");
         }
 
@@ -60,7 +60,7 @@ namespace All_About_The_Movies.Controllers
         {
             String n = Request["name"];
             EADProject.Views.Models.Movies m=new EADProject.Views.Models.Movies();
-            m = o.sr(n);
+            m = dal.sr(n);
             return View(m);
         }
 
@@ -69,7 +69,7 @@ namespace All_About_The_Movies.Controllers
         {
             String n = Request["n"];
             EADProject.Views.Models.Movies m = new EADProject.Views.Models.Movies();
-            m = o.upd(Request["image"],n);
+            m = dal.upd(Request["image"],n);
             return View("updated",m);
         }
 

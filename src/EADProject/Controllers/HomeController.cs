@@ -12,7 +12,7 @@ namespace EADProject.Controllers
         public HomeController(IprHome obj, IDAL movies)
         {
             ipr = obj;
-            o = movies;
+            dal = movies;
         }
         public ActionResult Index()
         {

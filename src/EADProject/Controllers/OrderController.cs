@@ -14,22 +14,22 @@ namespace EadProject.Controllers
     {
         //GET: Order
 
-        private List<Clohte> list
+        private List<Clohte> cartClothes
         {
             get { return CartList<Clohte>("cartClothes"); }
             set { Session["cartClothes"] = value; }
         }
-        private List<Sho> list1
+        private List<Sho> cartShoes
         {
             get { return CartList<Sho>("cartShoes"); }
             set { Session["cartShoes"] = value; }
         }
-        private List<Accessory> list2
+        private List<Accessory> cartAccessories
         {
             get { return CartList<Accessory>("cartAccessories"); }
             set { Session["cartAccessories"] = value; }
         }
-        private List<OrderDetail> listw
+        private List<OrderDetail> cartOrderDetails
         {
             get { return CartList<OrderDetail>("cartOrderDetails"); }
             set { Session["cartOrderDetails"] = value; }
@@ -50,8 +50,8 @@ namespace EadProject.Controllers
             return items;
         }
 
-        IOrderMang interf;
-        IUserRepository imyintrfce;
+        IOrderMang orders;
+        IUserRepository users;
         serviceEntities2 ctx = new serviceEntities2();
         /// <summary>
         /// Ninject supplies both repositories; ctx is a separate context used only for product
@@ -59,17 +59,17 @@ namespace EadProject.Controllers
         /// </summary>
         public OrderController(IOrderMang o , IUserRepository m)
         {
-            interf = o;
-            imyintrfce = m;
+            orders = o;
+            users = m;
         }
         public ActionResult Logout()
         {
-            // Clearing xyz logs the user out; GenBill then falls back to the default user id.
-            this.Session["xyz"] = null;
+            // Clearing userId logs the user out; GenBill then falls back to the default user id.
+            this.Session["userId"] = null;
 
             // Each cart list is replaced, so no items carry over to the next shopper in this
             // session.
-            list = new List<Clohte>(); list1 = new List<Sho>(); list2 = new List<Accessory>(); listw = new List<OrderDetail>();
+            cartClothes = new List<Clohte>(); cartShoes = new List<Sho>(); cartAccessories = new List<Accessory>(); cartOrderDetails = new List<OrderDetail>();
             return Redirect("/Home/Index");
         }
 
@@ -88,7 +88,7 @@ namespace EadProject.Controllers
             
 
 
-            list.Add(product);
+            cartClothes.Add(product);
             return Redirect("/Clothing/Clothing");
         }
         public ActionResult AddtoCartS()
@@ -100,7 +100,7 @@ namespace EadProject.Controllers
             product.Name = detail.Name;
             product.Price = detail.Price;
 
-            list1.Add(product);
+            cartShoes.Add(product);
             Session["abc"] = "abc;"+product.Name;
             return Redirect("/MenShoes/MenShoes");
         }
@@ -114,7 +114,7 @@ namespace EadProject.Controllers
             product.Price = detail.Price;
            
 
-            list2.Add(product);
+            cartAccessories.Add(product);
             Session["abc"] = "abc;" + product.Name;
 
             return Redirect("/MenAccessories/MenAccessories");
@@ -125,31 +125,31 @@ namespace EadProject.Controllers
         /// </summary>
         public ActionResult CheckOut()
         {
-            listw = new List<OrderDetail>();
-            foreach (var item in list)
+            cartOrderDetails = new List<OrderDetail>();
+            foreach (var item in cartClothes)
             {
                 OrderDetail op = new OrderDetail();
                 op.Name = item.Name;
                 op.Price = item.Price;               
-                listw.Add(op);
+                cartOrderDetails.Add(op);
             }
-            foreach (var item in list1)
+            foreach (var item in cartShoes)
             {
                 OrderDetail op = new OrderDetail();
                 op.Name = item.Name;
                 op.Price = item.Price;               
-                listw.Add(op);
+                cartOrderDetails.Add(op);
             }
-            foreach (var item in list2)
+            foreach (var item in cartAccessories)
             {
                 OrderDetail op = new OrderDetail();
                 op.Price = item.Price;
                 op.Name = item.Name;
                 
-                listw.Add(op);
+                cartOrderDetails.Add(op);
             }
 
-            return View(listw);
+            return View(cartOrderDetails);
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace EadProject.Controllers
             int price = 0;
             User us = new User();
             OrderDetail con = new OrderDetail();
-            foreach (OrderDetail item in listw)
+            foreach (OrderDetail item in cartOrderDetails)
             {
                 // Price is stored as a string; a non-numeric value makes Convert.ToInt32 throw.
                 // Example: "1200" and "800" give 2000.
@@ -173,7 +173,7 @@ namespace EadProject.Controllers
             DateTime myDateTime = DateTime.Today;
             // Today's date at midnight, formatted with the server culture.
             con.Date = myDateTime.ToString();
-            if(Session["xyz"] == null)
+            if(Session["userId"] == null)
             {
                 // A guest order is saved under user id 2.
                 con.UserId = 2;
@@ -182,12 +182,12 @@ namespace EadProject.Controllers
             else
             {
                 // Session xyz must hold a boxed int, or this cast throws.
-                con.UserId = (int)Session["xyz"];
+                con.UserId = (int)Session["userId"];
             }
 
             // The order is saved once and the cart emptied, so a reload saves nothing again.
-            if (listw.Count > 0) interf.SaveOrder(con);
-            list = new List<Clohte>(); list1 = new List<Sho>(); list2 = new List<Accessory>(); listw = new List<OrderDetail>();
+            if (cartOrderDetails.Count > 0) orders.SaveOrder(con);
+            cartClothes = new List<Clohte>(); cartShoes = new List<Sho>(); cartAccessories = new List<Accessory>(); cartOrderDetails = new List<OrderDetail>();
             ViewBag.sum = price;
             return View(price);
         }

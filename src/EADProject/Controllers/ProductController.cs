@@ -10,10 +10,10 @@ namespace EadProject.Controllers
 {
     public partial class ProductController : Controller
     {
-        private IProdManag interfac;
+        private IProdManag products;
         public ProductController(IProdManag o, EADProject.Models.IUserRepository r)
         {
-            interfac = o;
+            products = o;
             repo = r;
         }
         private static bool IsImage(HttpPostedFileBase file)
@@ -32,19 +32,19 @@ namespace EadProject.Controllers
         public ActionResult ShowClothes()
         {
             var c = new List<Clohte>();
-            c=interfac.ShowClothe();
+            c=products.ShowClothe();
             return View(c);
         }
         public ActionResult ShowShoes()
         {
             var c = new List<Sho>();
-            c = interfac.ShowShoe();
+            c = products.ShowShoe();
             return View(c);
         }
         public ActionResult ShowAccessories()
         {
             var c = new List<Accessory>();
-            c = interfac.ShowAccessory();
+            c = products.ShowAccessory();
             return View(c);
         }
         public ActionResult AddShoes()
@@ -89,7 +89,7 @@ namespace EadProject.Controllers
                 c.Images = Path.GetFileName(file.FileName);
             }
 
-            interfac.AddClothe(c);
+            products.AddClothe(c);
             return Redirect("/Product/Menu");
         }
         [HttpPost]
@@ -109,7 +109,7 @@ namespace EadProject.Controllers
                 c.Images = Path.GetFileName(file.FileName);
             }
 
-            interfac.AddShoes(c);
+            products.AddShoes(c);
             return Redirect("/Product/Menu");
         }
         [HttpPost]
@@ -129,7 +129,7 @@ namespace EadProject.Controllers
                 c.Images = Path.GetFileName(file.FileName);
             }
 
-            interfac.AddAccessories(c);
+            products.AddAccessories(c);
             return Redirect("/Product/Menu");
         }
         public ActionResult DeleteProduct()
@@ -150,7 +150,7 @@ namespace EadProject.Controllers
             ViewBag.Movie = "active";
             string name = Request["pname"].ToString();
             serviceEntities2 c = new serviceEntities2();
-            interfac.DeleteClothe(name);
+            products.DeleteClothe(name);
             return Redirect("/Product/DeleteClothes");
         }
         public ActionResult DeleteShoes()
@@ -166,7 +166,7 @@ namespace EadProject.Controllers
             ViewBag.Title = "Delete Shoes";
             ViewBag.Movie = "active";
             string name = Request["pname"].ToString();
-            interfac.DeleteShoe(name);
+            products.DeleteShoe(name);
             return Redirect("/Product/DeleteShoes");
         }
         public ActionResult DeleteAccessories()
@@ -182,7 +182,7 @@ namespace EadProject.Controllers
             ViewBag.Title = "Delete Accessories";
             ViewBag.Movie = "active";
             string name = Request["pname"].ToString();
-            interfac.DeleteAccessory(name);
+            products.DeleteAccessory(name);
             return Redirect("/Product/DeleteAccessories");
         }
         public ActionResult UpdateProduct()

@@ -5,10 +5,10 @@ namespace EadProject.Controllers
 {
     public class SigninController : Controller
     {
-        IUserRepository interfac;
+        IUserRepository users;
         public SigninController(IUserRepository o) {
 
-            interfac = o;
+            users = o;
         }
         // GET: Signin
         public ActionResult SignIn()
@@ -23,11 +23,11 @@ namespace EadProject.Controllers
             }
             else
             {
-                int c = interfac.CheckUser(u);
+                int c = users.CheckUser(u);
                 if (c == 1)
                 {
-                    User m = interfac.getUser(u);
-                    Session["xyz"] = m.Id;
+                    User m = users.getUser(u);
+                    Session["userId"] = m.Id;
 
                     return Redirect("/Home/Home1");
                 }

@@ -6,10 +6,10 @@ namespace EadProject.Controllers
 {
 	public class SignupController: Controller
 	{
-		IUserRepository interfac;
+		IUserRepository users;
         string un;
 		public SignupController(IUserRepository o) {
-			interfac = o;
+			users = o;
 		}
 		public ActionResult Signup() {
 			return View();
@@ -36,9 +36,9 @@ namespace EadProject.Controllers
         }
 		public ActionResult getSignup(User u) {
            
-				interfac.Save(u);
-            User x = interfac.getUser(u);
-            Session["xyz"] = x.Id;
+				users.Save(u);
+            User x = users.getUser(u);
+            Session["userId"] = x.Id;
             return Redirect("/Home/Home1");
 			
 		}
