@@ -46,7 +46,7 @@ namespace All_About_The_Movies.Controllers
         public ActionResult Delete()
         {
             String n = Request["name"];
-            dal.delact(n);
+            dal.deleteActor(n);
             return View("deleted");
         }
 
@@ -55,7 +55,7 @@ namespace All_About_The_Movies.Controllers
         {
             String n = Request["name"];
             EADProject.Views.Models.Actors m = new EADProject.Views.Models.Actors();
-            m=dal.ser(n);
+            m=dal.findActor(n);
             return View(m);
         }
 
@@ -64,7 +64,7 @@ namespace All_About_The_Movies.Controllers
         {
             String n = Request["n"];
             EADProject.Views.Models.Actors m = new EADProject.Views.Models.Actors(); 
-            m=dal.upda(Request["image"], n);
+            m=dal.updateActorImage(Request["image"], n);
             return View("updated", m);
         }
 

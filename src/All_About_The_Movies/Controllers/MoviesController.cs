@@ -51,7 +51,7 @@ namespace All_About_The_Movies.Controllers
         public ActionResult Delete()
         {
             String n = Request["name"];
-            dal.del(n);
+            dal.deleteMovie(n);
             return View("deleted");
         }
 
@@ -60,7 +60,7 @@ namespace All_About_The_Movies.Controllers
         {
             String n = Request["name"];
             EADProject.Views.Models.Movies m=new EADProject.Views.Models.Movies();
-            m = dal.sr(n);
+            m = dal.findMovie(n);
             return View(m);
         }
 
@@ -69,7 +69,7 @@ namespace All_About_The_Movies.Controllers
         {
             String n = Request["n"];
             EADProject.Views.Models.Movies m = new EADProject.Views.Models.Movies();
-            m = dal.upd(Request["image"],n);
+            m = dal.updateMovieImage(Request["image"],n);
             return View("updated",m);
         }
 

@@ -11,12 +11,12 @@ namespace EADProject.Models
         bool check(String email);
         void addmovies(Movies m);
         Movies search(String name);
-        Movies sr(String name);
-        Movies upd(String name,String n);
-        bool del(String name);
+        Movies findMovie(String name);
+        Movies updateMovieImage(String image, String name);
+        bool deleteMovie(String name);
         void addactor(Actors m);
-        Actors ser(String name);
-        Actors upda(String name, String n);
-        bool delact(String name);
+        Actors findActor(String name);
+        Actors updateActorImage(String image, String name);
+        bool deleteActor(String name);
     }
 }

@@ -60,36 +60,36 @@ namespace EADProject.Views.Models
             }
             return null;
         }
-        public Movies sr(String name)
+        public Movies findMovie(String name)
         {
             Database1Entities ob = new Database1Entities();
             Movies m = ob.Movies1.Where(x => x.Name.Equals(name)).First();
             return m;
         }
-        public Actors ser(String name)
+        public Actors findActor(String name)
         {
             Database1Entities ob = new Database1Entities();
             Actors m = ob.Actors1.Where(x => x.Name.Equals(name)).First();
             return m;
             
         }
-        public Movies upd(String name,String n)
+        public Movies updateMovieImage(String image, String name)
         {
             Database1Entities ob = new Database1Entities();
-            Movies m = ob.Movies1.Where(x => x.Name.Equals(n)).First();
-            m.Image = name;
+            Movies m = ob.Movies1.Where(x => x.Name.Equals(name)).First();
+            m.Image = image;
             ob.SaveChanges();
             return m;
         }
-        public Actors upda(String name, String n)
+        public Actors updateActorImage(String image, String name)
         {
             Database1Entities ob = new Database1Entities();
-            Actors m = ob.Actors1.Where(x => x.Name.Equals(n)).First();
-            m.Image = name;
+            Actors m = ob.Actors1.Where(x => x.Name.Equals(name)).First();
+            m.Image = image;
             ob.SaveChanges();
             return m;
         }
-        public bool del(String name)
+        public bool deleteMovie(String name)
         {
             Database1Entities ob = new Database1Entities();
             Movies m = ob.Movies1.Where(x => x.Name.Equals(name)).FirstOrDefault();
@@ -101,7 +101,7 @@ namespace EADProject.Views.Models
             }
             return false;
         }
-        public bool delact(String name)
+        public bool deleteActor(String name)
         {
             Database1Entities ob = new Database1Entities();
             Actors m = ob.Actors1.Where(x => x.Name.Equals(name)).FirstOrDefault();
