@@ -18,7 +18,7 @@ namespace EADProject.Controllers
         {
             if (r.Username != null && r.NoOfTickets != null && ipr.validateUser(r.Username) && int.TryParse(r.NoOfTickets, out int n) && n > 0 && n <= 20)
             {
-                ipr.addRegisteration(r);
+                ipr.addReservation(r);
                 ViewBag.x = "Reservation Successfull...";
             }
             return View();
@@ -31,7 +31,7 @@ namespace EADProject.Controllers
             NoOfTickets = Request["NoOfTickets"];
             Contact = Request["ContactNo"];
 
-            bool check = ipr.getListIfUserExist(Username, Contact, NoOfTickets);
+            bool check = ipr.cancelTickets(Username, Contact, NoOfTickets);
 
             if (check)
             {

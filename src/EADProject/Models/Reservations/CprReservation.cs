@@ -20,17 +20,17 @@ namespace EADProject.Models.Reservations
             return false;
         }
 
-        public void addRegisteration(Reservation r)
+        public void addReservation(Reservation r)
         {
             entity.Reservations.Add(r);
             entity.SaveChanges();
         }
 
-        bool IprReservation.getListIfUserExist(string uname,string contact,string cancelReservation)
+        bool IprReservation.cancelTickets(string uname,string contact,string tickets)
         {
             var list = entity.Reservations.Where(y => y.Username == uname && y.ContactNo==contact);
             int nooftickets = 0;
-            int.TryParse(cancelReservation, out int canc);
+            int.TryParse(tickets, out int canc);
             bool status = false;
             foreach(Reservation r in list)
             {

@@ -4,8 +4,8 @@ namespace EADProject.Models.Reservations
     public interface IprReservation
     {
         bool validateUser(string name);
-        void addRegisteration(Reservation r);
-        bool getListIfUserExist(string uname,string contact,string cancelReservation);
+        void addReservation(Reservation r);
+        bool cancelTickets(string uname,string contact,string tickets);
 
     }
 }
