@@ -54,8 +54,7 @@ namespace All_About_The_Movies.Controllers
         public ActionResult upd()
         {
             String n = Request["name"];
-            EADProject.Views.Models.Actors m = new EADProject.Views.Models.Actors();
-            m=dal.findActor(n);
+            EADProject.Views.Models.Actors m = dal.findActor(n);
             return View(m);
         }
 
@@ -63,8 +62,7 @@ namespace All_About_The_Movies.Controllers
         public ActionResult upd1()
         {
             String n = Request["n"];
-            EADProject.Views.Models.Actors m = new EADProject.Views.Models.Actors(); 
-            m=dal.updateActorImage(Request["image"], n);
+            EADProject.Views.Models.Actors m = dal.updateActorImage(Request["image"], n);
             return View("updated", m);
         }
 

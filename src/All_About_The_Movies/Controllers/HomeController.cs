@@ -79,8 +79,7 @@ namespace EADProject.Controllers
         public JsonResult searchMovie()
         {
             String name = Request["name"];
-            EADProject.Views.Models.Movies mv = new EADProject.Views.Models.Movies();
-            mv = dal.search(name);
+            EADProject.Views.Models.Movies mv = dal.search(name);
             return Json(mv,JsonRequestBehavior.AllowGet);
         }
         public ActionResult Signup()

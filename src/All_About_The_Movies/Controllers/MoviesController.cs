@@ -59,8 +59,7 @@ namespace All_About_The_Movies.Controllers
         public ActionResult upd()
         {
             String n = Request["name"];
-            EADProject.Views.Models.Movies m=new EADProject.Views.Models.Movies();
-            m = dal.findMovie(n);
+            EADProject.Views.Models.Movies m = dal.findMovie(n);
             return View(m);
         }
 
@@ -68,8 +67,7 @@ namespace All_About_The_Movies.Controllers
         public ActionResult upd1()
         {
             String n = Request["n"];
-            EADProject.Views.Models.Movies m = new EADProject.Views.Models.Movies();
-            m = dal.updateMovieImage(Request["image"],n);
+            EADProject.Views.Models.Movies m = dal.updateMovieImage(Request["image"],n);
             return View("updated",m);
         }
 

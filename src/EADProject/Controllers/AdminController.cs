@@ -39,8 +39,7 @@ namespace EADProject.Controllers
 
         public ActionResult AdminCommentsView()
         {
-            List<Comment> comm = new List<Comment>();
-            comm=ipr.getAllComments();
+            List<Comment> comm = ipr.getAllComments();
 
             return View(comm);
         }
@@ -56,8 +55,7 @@ namespace EADProject.Controllers
 
         public ActionResult AdminUsersView()
         {
-            List<User> list = new List<User>();
-            list = ipr.getAllUsers();
+            List<User> list = ipr.getAllUsers();
 
             return View(list);
         }
@@ -65,8 +63,7 @@ namespace EADProject.Controllers
         public JsonResult DeleteUser(String name)
         {
             if (Session["admin"] == null) return Json(false, JsonRequestBehavior.AllowGet);
-            bool check=false;
-            check = ipr.DeleteUser(name);
+            bool check = ipr.DeleteUser(name);
 
             return Json(check, JsonRequestBehavior.AllowGet); 
 
@@ -92,8 +89,7 @@ namespace EADProject.Controllers
 
         public ActionResult UpdateTimingsView(String tname,String from,String to)
         {
-            Timing t = new Timing();
-            t = ipr.GetTimingData(tname,from,to);
+            Timing t = ipr.GetTimingData(tname,from,to);
 
             return View(t);
         }
@@ -128,8 +124,7 @@ namespace EADProject.Controllers
         public JsonResult DeleteTimings(string tname,string from, string to)
         {
             if (Session["admin"] == null) return Json(false, JsonRequestBehavior.AllowGet);
-            bool check = false;
-            check = ipr.DeleteTimings(tname,from,to);
+            bool check = ipr.DeleteTimings(tname,from,to);
 
             return Json(check, JsonRequestBehavior.AllowGet); 
 
@@ -142,15 +137,13 @@ namespace EADProject.Controllers
 
         public JsonResult GetFaresList(string from, string to , string Class)
         {
-            List<Fare> list = new List<Fare>();
-            list = ipr.GetFaresList(from,to,Class);
+            List<Fare> list = ipr.GetFaresList(from,to,Class);
             return Json(list, JsonRequestBehavior.AllowGet);
         }
 
         public ActionResult UpdateFaresView(string tname, string from, string to, string Class)
         {
-            Fare f = new Fare();
-            f = ipr.GetFareData(tname,from,to,Class);
+            Fare f = ipr.GetFareData(tname,from,to,Class);
             return View(f);
         }
 
@@ -180,9 +173,7 @@ namespace EADProject.Controllers
         public JsonResult DeleteFares(string tname, string from, string to, string Class)
         {
             if (Session["admin"] == null) return Json(false, JsonRequestBehavior.AllowGet);
-            bool check = false;
-
-            check = ipr.DeleteFares(tname,from,to,Class);
+            bool check = ipr.DeleteFares(tname,from,to,Class);
 
             return Json(check, JsonRequestBehavior.AllowGet);
         }

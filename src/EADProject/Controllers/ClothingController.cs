@@ -34,10 +34,6 @@ namespace EadProject.Controllers
             {
                 if (item.Name == query)
                  {
-                    var name = item.Name;
-                    var price = item.Price;
-                    var image = item.Images;
-                    // Only true or false goes back; name, price and image are read but never sent.
                     return Json(true, JsonRequestBehavior.AllowGet);
 
                 }

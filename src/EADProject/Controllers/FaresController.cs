@@ -23,8 +23,7 @@ namespace EADProject.Controllers
         [HttpGet]
         public JsonResult GetList(string from ,string to,string tName,string tclass)
         {
-            List<Fare> list = new List<Fare>();
-            list = ipr.getFaresList(from,to,tName,tclass);
+            List<Fare> list = ipr.getFaresList(from,to,tName,tclass);
                 
             return Json(list,JsonRequestBehavior.AllowGet);
         }

@@ -88,8 +88,7 @@ namespace EADProject.Controllers
         {
             uname = Request["uname"];
 
-            bool check=false;
-            check = ipr.validateUser(uname);
+            bool check = ipr.validateUser(uname);
 
             return Json(check, JsonRequestBehavior.AllowGet); 
 

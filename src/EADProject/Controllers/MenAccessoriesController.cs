@@ -32,10 +32,6 @@ namespace EadProject.Controllers
             {
                 if (item.Name == query)
                 {
-                    var name = item.Name;
-                    var price = item.Price;
-                    var image = item.Images;
-                    // The response is a bare boolean; the other fields are not sent.
                     return Json(true, JsonRequestBehavior.AllowGet);
 
                 }

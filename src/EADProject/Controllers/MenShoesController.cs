@@ -32,9 +32,6 @@ namespace EadProject.Controllers
             {
                 if (item.Name == query)
                 {
-                    var name = item.Name;
-                    var price = item.Price;
-                    var image = item.Images;
                     return Json(true, JsonRequestBehavior.AllowGet);
 
                 }

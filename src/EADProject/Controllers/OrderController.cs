@@ -159,7 +159,6 @@ namespace EadProject.Controllers
         public ActionResult GenBill()
         {
             int price = 0;
-            User us = new User();
             OrderDetail con = new OrderDetail();
             foreach (OrderDetail item in cartOrderDetails)
             {

@@ -31,20 +31,17 @@ namespace EadProject.Controllers
         }
         public ActionResult ShowClothes()
         {
-            var c = new List<Clohte>();
-            c=products.ShowClothe();
+            var c = products.ShowClothe();
             return View(c);
         }
         public ActionResult ShowShoes()
         {
-            var c = new List<Sho>();
-            c = products.ShowShoe();
+            var c = products.ShowShoe();
             return View(c);
         }
         public ActionResult ShowAccessories()
         {
-            var c = new List<Accessory>();
-            c = products.ShowAccessory();
+            var c = products.ShowAccessory();
             return View(c);
         }
         public ActionResult AddShoes()
@@ -80,7 +77,6 @@ namespace EadProject.Controllers
             var name = Request["Name"];
             var price = Request["Price"];
             var image = Request["sites"];
-            var fill=Request.Files["Imges"];
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
@@ -100,7 +96,6 @@ namespace EadProject.Controllers
             var name = Request["Name"];
             var price = Request["Price"];
             var image = Request["sites"];
-            var fill = Request.Files["Imges"];
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
@@ -120,7 +115,6 @@ namespace EadProject.Controllers
             var name = Request["Name"];
             var price = Request["Price"];
             var image = Request["sites"];
-            var fill = Request.Files["Imges"];
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
@@ -149,7 +143,6 @@ namespace EadProject.Controllers
             ViewBag.Title = "Delete Clothes";
             ViewBag.Movie = "active";
             string name = Request["pname"].ToString();
-            serviceEntities2 c = new serviceEntities2();
             products.DeleteClothe(name);
             return Redirect("/Product/DeleteClothes");
         }
@@ -212,7 +205,6 @@ namespace EadProject.Controllers
             var s = ct.Clohtes.Find(id);
             s.Name = c.Name;
             s.Price = c.Price;
-            var fill= Request.Files["Images"];
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
@@ -255,7 +247,6 @@ namespace EadProject.Controllers
             var s = ct.Shoes.Find(id);
             s.Name = c.Name;
             s.Price = c.Price;
-            var fill = Request.Files["Images"];
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];
@@ -298,7 +289,6 @@ namespace EadProject.Controllers
             var s = ct.Accessories.Find(id);
             s.Name = c.Name;
             s.Price = c.Price;
-            var fill = Request.Files["Images"];
             for (int i = 0; i < Request.Files.Count; i++)
             {
                 var file = Request.Files[i];

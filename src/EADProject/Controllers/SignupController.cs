@@ -7,7 +7,6 @@ namespace EadProject.Controllers
 	public class SignupController: Controller
 	{
 		IUserRepository users;
-        string un;
 		public SignupController(IUserRepository o) {
 			users = o;
 		}

@@ -21,8 +21,7 @@ namespace EADProject.Controllers
        [HttpGet]
         public JsonResult GetTimingsList(string tName )
         {
-            List<Timing> list = new List<Timing>();
-            list = ipr.getTimingsList(tName);
+            List<Timing> list = ipr.getTimingsList(tName);
 
             return Json(list, JsonRequestBehavior.AllowGet);
         }

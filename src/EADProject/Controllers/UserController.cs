@@ -110,7 +110,6 @@ namespace EADProject.Controllers
         {
             Database1Entities db1 = new Database1Entities();
             string val = Request["search"];
-            var db = db1.DishProducts;
             var query = from j in db1.DishProducts where j.Name.Contains(val) select j;
             ViewBag.X = query;
             return View();
@@ -121,7 +120,6 @@ namespace EADProject.Controllers
         public JsonResult search3(string userName)
         {
             Database1Entities db1 = new Database1Entities();
-            var db = db1.DishProducts;
             var query = from j in db1.DishProducts where j.Name.Contains(userName) select j;
             return Json(query, JsonRequestBehavior.AllowGet);
         }

@@ -23,8 +23,7 @@ namespace EADProject.Controllers
 
         public ActionResult ShowReservations()
         {
-            System.Collections.Generic.List<EADProject.Models.Reservation> resList = new System.Collections.Generic.List<EADProject.Models.Reservation>();
-            resList = ipr.GetMyReservations(Convert.ToString(Session["username"]));
+            System.Collections.Generic.List<EADProject.Models.Reservation> resList = ipr.GetMyReservations(Convert.ToString(Session["username"]));
 
             return View(resList);
         }
@@ -35,8 +34,7 @@ namespace EADProject.Controllers
         }
         public ActionResult ShowComments()
         {
-            List<EADProject.Models.Comment> c = new List<EADProject.Models.Comment>();
-            c = ipr.GetMyComments(Convert.ToString(Session["username"]));
+            List<EADProject.Models.Comment> c = ipr.GetMyComments(Convert.ToString(Session["username"]));
 
             return View(c);
         }

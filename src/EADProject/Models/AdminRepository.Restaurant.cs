@@ -37,7 +37,6 @@ namespace EADProject.Models
         public  void update_func(DishProduct dishpro)
         { 
             Database1Entities db1 = new Database1Entities();
-            var db = db1.DishProducts;
             db1.Entry(dishpro).State = System.Data.Entity.EntityState.Modified;
             db1.SaveChanges();
         }

@@ -20,8 +20,7 @@ namespace EadProject.Models
         {
             using (Database1Entities2 db = new Database1Entities2())
             {
-                List<Product> list = new List<Product>();
-                list = db.Products.ToList();
+                List<Product> list = db.Products.ToList();
                 return list;
 
             }
@@ -74,8 +73,7 @@ namespace EadProject.Models
         {
             using (Database1Entities2 db = new Database1Entities2())
             {
-                List<Order> list = new List<Order>();
-                list=db.Orders.ToList();
+                List<Order> list = db.Orders.ToList();
                 return list;
             }
         }
