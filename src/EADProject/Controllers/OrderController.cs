@@ -180,7 +180,7 @@ namespace EadProject.Controllers
             }
             else
             {
-                // Session xyz must hold a boxed int, or this cast throws.
+                // Session userId must hold a boxed int, or this cast throws.
                 con.UserId = (int)Session["userId"];
             }
 

@@ -11,7 +11,6 @@ namespace EadProject.Controllers
     {
         // GET: /Product/
         private IUserRepository repo;
-        private Database1Entities2 c = new Database1Entities2();
 
         public ActionResult addP(HttpPostedFileBase file)
         {

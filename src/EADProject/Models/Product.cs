@@ -16,9 +16,6 @@ namespace EadProject.Models
         public string ProductName { get; set; }
         public string Quantity { get; set; }
         public int Price { get; set; }
-        /// <summary>
-        /// Kept under this name as it stands; the shown code does not read it.
-        /// </summary>
         public string MorW { get; set; }
         public string Path { get; set; }
     

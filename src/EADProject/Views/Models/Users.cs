@@ -11,7 +11,7 @@ namespace EADProject.Views.Models
         public string Password { get; set; }
         public string DOB { get; set; }
     }
-    public class UserMataData
+    public class UserMetaData
     {
         [Required(ErrorMessage="Enter Valid email")]
         public string Email { get; set; }
